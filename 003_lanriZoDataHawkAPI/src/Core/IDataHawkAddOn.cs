@@ -1,0 +1,10 @@
+namespace lanriZo.DataHawk.API.Core
+{
+    /// <summary>
+    /// Entry point for an add-on; its settings arrive as an XML string.
+    /// </summary>
+    public interface IDataHawkAddOn
+    {
+        void Initialize(string xmlConfig);
+    }
+}

@@ -1,0 +1,15 @@
+using lanriZo.DataHawk.API.Data;
+
+
+namespace lanriZo.DataHawk.API.Core
+{
+    /// <summary>
+    /// Overload with a view context resolves against that context's data.
+    /// </summary>
+    public interface IExpressionEvaluator
+    {
+        string Evaluate(string expression, IViewContext viewContext);
+
+        string Evaluate(string expression);
+    }
+}
