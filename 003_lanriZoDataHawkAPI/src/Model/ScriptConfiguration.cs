@@ -36,6 +36,7 @@ namespace lanriZo.DataHawk.API.Model
         protected override void ReadElementContent(XmlDataReader reader)
         {
             this.StartInExecuteMode = reader.GetAttributeValue("StartInExecuteMode").ToBoolean();
+            this.Title = reader.GetAttributeValue("Title");
             reader.AddElementProcessor("AutoRunQuery", LoadAutoRunQuery);
 
         }

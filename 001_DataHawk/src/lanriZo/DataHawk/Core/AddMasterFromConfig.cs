@@ -1,7 +1,6 @@
 using lanriZo.DataHawk.API;
 using System.Xml;
 using lanriZo.DataHawk.API.Data;
-using lanriZo.DataHawk.API.QueryAddIns;
 using lanriZo.DataHawk.API.Core;
 
 namespace lanriZo.DataHawk.Core

@@ -1,0 +1,9 @@
+namespace lanriZo.DataHawk.API.Model
+{
+    /// <summary>
+    /// Marks a part of a script.
+    /// </summary>
+    public interface IScriptElement
+    {
+    }
+}
