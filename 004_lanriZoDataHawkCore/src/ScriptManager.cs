@@ -54,7 +54,7 @@ namespace lanriZo.DataHawk.Core
             DataHawkScript script = new DataHawkScript(env);
 
             //load
-            _host.MessageLogger.Publish(MessageTypeEnum.Normal, string.Format("Loading script '{0}'", adapter));
+            _host.MessageLogger.Publish(MessageTypeEnum.Info, string.Format("Loading script '{0}'", adapter));
 
             _adapter.LoadScript(script);
 
@@ -85,7 +85,7 @@ namespace lanriZo.DataHawk.Core
 
         /// <summary>
         /// Editor and runner are wired before the view is chosen. In execute mode the view is
-        /// switched before Run, since Run does nothing outside ExecuteView.
+        /// switched before Run, since Run does nothing outside RunTime view.
         /// </summary>
         private void InitializeUI()
         {
@@ -103,7 +103,7 @@ namespace lanriZo.DataHawk.Core
 
             if (Context.Script.Configuration.StartInExecuteMode)
             {
-                ViewMode = ViewModeEnum.ExecuteView;
+                ViewMode = ViewModeEnum.RunTime;
 
                 Run();
             }
@@ -160,7 +160,7 @@ namespace lanriZo.DataHawk.Core
             if (_adapter != null)
             {
                 _adapter.SaveScript(Context.Script);
-                _host.MessageLogger.Publish(MessageTypeEnum.Normal, string.Format("Script saved to '{0}'", _adapter));
+                _host.MessageLogger.Publish(MessageTypeEnum.Info, string.Format("Script saved to '{0}'", _adapter));
                 IsModified = false;
                 return true;
             }
@@ -176,7 +176,7 @@ namespace lanriZo.DataHawk.Core
         {
             _adapter = adapter;
             _adapter.SaveScript(Context.Script);
-            _host.MessageLogger.Publish(MessageTypeEnum.Normal, string.Format("Script saved to '{0}'", _adapter));
+            _host.MessageLogger.Publish(MessageTypeEnum.Info, string.Format("Script saved to '{0}'", _adapter));
             IsModified = false;
             OnTitleChanged();
             return true;
@@ -229,13 +229,13 @@ namespace lanriZo.DataHawk.Core
 
                 switch (_viewMode)
                 {
-                    case ViewModeEnum.EditView:
+                    case ViewModeEnum.Design:
                         _scriptUI.ShowEditView();
                         break;
-                    case ViewModeEnum.ExecuteView:
+                    case ViewModeEnum.RunTime:
                         
                         // Parameters are rebuilt on every entry into the run view, before it is
-                        // shown, even when already in ExecuteView.
+                        // shown, even when already in RunTime.
                         _engine.BuildParameters();
 
 
@@ -248,11 +248,11 @@ namespace lanriZo.DataHawk.Core
         #endregion
 
         /// <summary>
-        /// Starts the runner only in ExecuteView; otherwise returns and leaves IsStarted unchanged.
+        /// Starts the runner only in RunTime view; otherwise returns and leaves IsStarted unchanged.
         /// </summary>
         public void Run()
         {
-            if (ViewMode != ViewModeEnum.ExecuteView)
+            if (ViewMode != ViewModeEnum.RunTime)
                 return;
 
             _scriptRunner.Start();
@@ -277,12 +277,12 @@ namespace lanriZo.DataHawk.Core
         }
 
         /// <summary>
-        /// Ignored outside ExecuteView or for a null query. Errors from getting, running or
+        /// Ignored outside RunTime view or for a null query. Errors from getting, running or
         /// displaying the query are logged and shown in a message box, not thrown.
         /// </summary>
         public void Execute(QueryElement query) 
 		{
-		    if (ViewMode != ViewModeEnum.ExecuteView)
+		    if (ViewMode != ViewModeEnum.RunTime)
                 return;
 
             if (query == null)

@@ -22,7 +22,7 @@ namespace lanriZo.DataHawk.Core.Parameters
                 DropDownValues = new Dictionary<string, string>();
                 foreach (var item in ddl.Items)
                 {
-                    if (item.ItemType == DropDownItemType.SingleItemElement)
+                    if (item.ItemType == DropDownItemType.Single)
                     {
                         var single = item.Configuration as DropDownSingleItemElement;
                         if (!string.IsNullOrEmpty(single.Key))

@@ -12,6 +12,7 @@ namespace lanriZo.DataHawk.Core.Parameters
         {
             Caption = string.IsNullOrEmpty(Parameter.DisplayName) ? Parameter.Name : Parameter.DisplayName;
             Description = Parameter.Name;
+            Visible = true;
             
         }
         #endregion

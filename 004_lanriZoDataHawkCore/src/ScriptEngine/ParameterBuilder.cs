@@ -34,11 +34,11 @@ namespace lanriZo.DataHawk.Core.ScriptEngine
             Parameters = new List<IScriptParameter>();
             foreach (var parameter in _script.Parameters)
             {
-                if (parameter.Source == SourceEnum.Contextual)
+                if (parameter.Source == SourceEnum.UserInput)
                 {
                     Parameters.Add(BuildUserInputParameter(parameter));
                 }
-                else if (parameter.Source == SourceEnum.DataView)
+                else if (parameter.Source == SourceEnum.TableView)
                 {
                     Parameters.Add(BuildDataViewParameter(parameter));
                 }
@@ -70,7 +70,7 @@ namespace lanriZo.DataHawk.Core.ScriptEngine
                     return new FreeTextUserInputParameter(parameterElement);
                 case UserInputElement.InputTypeEnum.Boolean:
                     return new BooleanUserInputParameter(parameterElement);
-                case UserInputElement.InputTypeEnum.DropDownList:
+                case UserInputElement.InputTypeEnum.DropdownList:
                     return new DropDownUserInputParameter(parameterElement, _engine);
 
             }

@@ -56,7 +56,7 @@ namespace lanriZo.DataHawk.Core.ScriptEngine
 
         public QueryElement GetAutoRunQuery()
         {
-            var query = _script.Configuration.AutoRunQuery;
+            QueryElement query = _script.Configuration.AutoRunQuery;
             if (query != null)
             {
                 query = QueryResolver.Resolve(query);

@@ -1,0 +1,115 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using System.Xml.Schema;
+using lanriZo.DataHawk.API;
+using lanriZo.DataHawk.API.Data;
+using lanriZo.DataHawk.API.Model;
+using lanriZo.DataHawk.API.Script;
+using lanriZo.DataHawk.API.ScriptEngine;
+using lanriZo.DataHawk.Core;
+
+namespace lanriZo.DataHawk.AddIns.View
+{
+    /// <summary>
+    /// Shows a table as plain text: a header line, then a line per row.
+    /// </summary>
+    public class TextViewProvider : IDataViewProvider
+    {
+        private IDataHawkHost _host;
+
+        public object Properties { get; set; }
+
+        public IDataHawkHost Host
+        {
+            set { _host = value; }
+        }
+
+        public ScriptElement CreateElement()
+        {
+            return new TextViewElement(_host);
+        }
+
+        public IScriptElementEditor CreateEditor(ScriptContext scriptContext, ScriptElement element)
+        {
+            return new NoUIEditor(scriptContext, "Text View");
+        }
+
+        public IDataView CreateView(IScriptEngine engine, ScriptElement element)
+        {
+            return new TextView();
+        }
+
+        public XmlSchema GetSchema()
+        {
+            return null;
+        }
+
+        public void ReadXml(XmlReader reader)
+        {
+        }
+
+        public void WriteXml(XmlWriter writer)
+        {
+        }
+    }
+
+    /// <summary>
+    /// The text view keeps no settings.
+    /// </summary>
+    public class TextViewElement : ScriptElement
+    {
+        public TextViewElement(IDataHawkHost host)
+            : base(host, "DataView")
+        {
+        }
+
+        protected override void WriteElementContent(XmlWriter writer)
+        {
+        }
+
+        protected override void ReadElementContent(XmlDataReader reader)
+        {
+        }
+    }
+
+    public class TextView : IDataView
+    {
+        private readonly TextBox _textBox = new TextBox
+                                                {
+                                                    Multiline = true,
+                                                    ReadOnly = true,
+                                                    ScrollBars = ScrollBars.Both,
+                                                    WordWrap = false,
+                                                    Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9F),
+                                                };
+
+        public Control ViewControl
+        {
+            get { return _textBox; }
+        }
+
+        public IViewContext Context { get; set; }
+
+        public event EventHandler ContextUpdated;
+
+        public void LoadData(DataTable data)
+        {
+            var text = new StringBuilder();
+            text.Append(string.Join("\t", data.Columns.Cast<DataColumn>().Select(c => c.ColumnName))).Append("\r\n");
+            foreach (DataRow row in data.Rows)
+            {
+                text.Append(string.Join("\t", row.ItemArray.Select(v => v.ToString()))).Append("\r\n");
+            }
+            _textBox.Text = text.ToString();
+        }
+
+        public void Show()
+        {
+            _textBox.Show();
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System.Windows.Forms;
+
+namespace lanriZo.DataHawk.Core.TypeEditors
+{
+    /// <summary>
+    /// Modal dialog that TextTypeEditor opens to edit a long text.
+    /// </summary>
+    public class TextEditor : Form
+    {
+        public TextBox textBox1;
+
+        public TextEditor()
+        {
+            textBox1 = new TextBox { Multiline = true, ScrollBars = ScrollBars.Both, AcceptsReturn = true, AcceptsTab = true, WordWrap = false, Dock = DockStyle.Fill };
+            var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Anchor = AnchorStyles.Top | AnchorStyles.Right, Left = 330, Top = 6 };
+            var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Top | AnchorStyles.Right, Left = 410, Top = 6 };
+            var buttons = new Panel { Dock = DockStyle.Bottom, Height = 36 };
+            buttons.Controls.Add(ok);
+            buttons.Controls.Add(cancel);
+            Text = "Text Editor";
+            ClientSize = new System.Drawing.Size(490, 300);
+            Controls.Add(textBox1);
+            Controls.Add(buttons);
+            AcceptButton = ok;
+            CancelButton = cancel;
+        }
+    }
+}

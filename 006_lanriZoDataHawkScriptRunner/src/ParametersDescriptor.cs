@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Globalization;
+using System.Linq;
+using lanriZo.DataHawk.API.ScriptEngine;
+using lanriZo.DataHawk.Core.Parameters;
+
+namespace lanriZo.DataHawk.ScriptRunner
+{
+    /// <summary>
+    /// What the runner's property grid shows: one property per parameter, whose value is the
+    /// parameter's value.
+    /// </summary>
+    public class ParametersDescriptor : CustomTypeDescriptor
+    {
+        private readonly PropertyDescriptorCollection _properties;
+
+        public ParametersDescriptor(List<IPropertyPageParameter> parameters)
+        {
+            _properties = new PropertyDescriptorCollection(
+                parameters.Select(p => (PropertyDescriptor)new ParameterPropertyDescriptor(p)).ToArray());
+        }
+
+        public override PropertyDescriptorCollection GetProperties()
+        {
+            return _properties;
+        }
+
+        public override PropertyDescriptorCollection GetProperties(Attribute[] attributes)
+        {
+            return _properties;
+        }
+
+        public override object GetPropertyOwner(PropertyDescriptor pd)
+        {
+            return this;
+        }
+
+        private class ParameterPropertyDescriptor : PropertyDescriptor
+        {
+            private readonly IPropertyPageParameter _parameter;
+            private readonly TypeConverter _converter;
+
+            public ParameterPropertyDescriptor(IPropertyPageParameter parameter)
+                : base(parameter.Name, new Attribute[0])
+            {
+                _parameter = parameter;
+                var dropDown = parameter as DropDownUserInputParameter;
+                if (dropDown != null)
+                    _converter = new DropDownValuesConverter(dropDown);
+            }
+
+            public override string DisplayName
+            {
+                get { return _parameter.Caption; }
+            }
+
+            public override string Category
+            {
+                get { return _parameter.Category; }
+            }
+
+            public override string Description
+            {
+                get { return _parameter.Description; }
+            }
+
+            public override bool IsBrowsable
+            {
+                get { return _parameter.Visible; }
+            }
+
+            public override bool IsReadOnly
+            {
+                get { return _parameter.ReadOnly; }
+            }
+
+            public override TypeConverter Converter
+            {
+                get { return _converter ?? base.Converter; }
+            }
+
+            public override Type ComponentType
+            {
+                get { return typeof(ParametersDescriptor); }
+            }
+
+            public override Type PropertyType
+            {
+                get { return typeof(string); }
+            }
+
+            public override object GetValue(object component)
+            {
+                return _parameter.Value;
+            }
+
+            public override void SetValue(object component, object value)
+            {
+                _parameter.Value = (string)value;
+                OnValueChanged(component, EventArgs.Empty);
+            }
+
+            public override bool CanResetValue(object component)
+            {
+                return false;
+            }
+
+            public override void ResetValue(object component)
+            {
+            }
+
+            public override bool ShouldSerializeValue(object component)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Offers the keys of the drop-down values, shown as their texts; a text typed in is taken
+        /// as it is only where free text is allowed.
+        /// </summary>
+        private class DropDownValuesConverter : StringConverter
+        {
+            private readonly DropDownUserInputParameter _parameter;
+
+            public DropDownValuesConverter(DropDownUserInputParameter parameter)
+            {
+                _parameter = parameter;
+            }
+
+            public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
+            {
+                return true;
+            }
+
+            public override bool GetStandardValuesExclusive(ITypeDescriptorContext context)
+            {
+                return !_parameter.AllowFreeText;
+            }
+
+            public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+            {
+                return new StandardValuesCollection(_parameter.DropDownValues.Keys.ToArray());
+            }
+
+            public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+            {
+                string text;
+                var key = value as string;
+                if (destinationType == typeof(string) && key != null && _parameter.DropDownValues.TryGetValue(key, out text))
+                    return text;
+                return base.ConvertTo(context, culture, value, destinationType);
+            }
+
+            public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+            {
+                var text = value as string;
+                if (text != null)
+                {
+                    foreach (var item in _parameter.DropDownValues)
+                    {
+                        if (item.Value == text)
+                            return item.Key;
+                    }
+                    if (!_parameter.AllowFreeText)
+                        throw new ArgumentException(string.Format("'{0}' is not one of the values.", text));
+                }
+                return base.ConvertFrom(context, culture, value);
+            }
+        }
+    }
+}
