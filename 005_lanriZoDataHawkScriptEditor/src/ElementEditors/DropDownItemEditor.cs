@@ -21,8 +21,8 @@ namespace lanriZo.DataHawk.ScriptEditor.ElementEditors
             _parentCollection = parentCollection;
             Context = context;
 
-            RegisterType(DropDownItemType.SingleItem, "Single Item");
-            RegisterType(DropDownItemType.ScriptQuery, "Script Query");
+            RegisterType(DropDownItemType.Single, "Single Item");
+            RegisterType(DropDownItemType.Query, "Script Query");
             // The type must be registered before it is selected here, and CreateBehavior reads
             // Element.ItemType, so this order matters.
             SetCurrentType(Element.ItemType);
@@ -39,7 +39,7 @@ namespace lanriZo.DataHawk.ScriptEditor.ElementEditors
         {
             switch (Element.ItemType)
             {
-                case DropDownItemType.SingleItem:
+                case DropDownItemType.Single:
                     AddChildBehavior = null;
                     ElementEditorsProvider = null;
                     ElementActionsProvider = null;
@@ -52,9 +52,9 @@ namespace lanriZo.DataHawk.ScriptEditor.ElementEditors
                     var obj = new DropDownSingleItemProperties(Element.Configuration as DropDownSingleItemElement, titleProvider);
                     SetProperties(obj);
                     break;
-                case DropDownItemType.ScriptQuery:
+                case DropDownItemType.Query:
                     AddChildBehavior = null;
-                    ElementEditorsProvider = new QueryItemEditorProvider(Element.Configuration as DropDownItemQueryElement, new QueryEditorBuilder(Context));
+                    ElementEditorsProvider = new QueryItemEditorProvider(Element.Configuration as DropDownItemQueryElement, new QueryEditorBuilder(Context, false));
                     ElementActionsProvider = null;
 
                     SetProperties(new DropDownQueryItemProperties(Element.Configuration as DropDownItemQueryElement));
@@ -76,10 +76,10 @@ namespace lanriZo.DataHawk.ScriptEditor.ElementEditors
 
             switch (newValue)
             {
-                case DropDownItemType.SingleItem:
+                case DropDownItemType.Single:
                     Element.Configuration = new DropDownSingleItemElement(Context.Host);
                     break;
-                case DropDownItemType.ScriptQuery:
+                case DropDownItemType.Query:
                     Element.Configuration = new DropDownItemQueryElement(Context.Host);
                     break;
             }

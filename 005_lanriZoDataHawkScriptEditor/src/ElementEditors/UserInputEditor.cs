@@ -20,9 +20,9 @@ namespace lanriZo.DataHawk.ScriptEditor.ElementEditors
         {
             Context = context;
 
-            RegisterType(UserInputElement.InputTypeEnum.FREE_TEXT, "FreeText");
-            RegisterType(UserInputElement.InputTypeEnum.YES_NO, "Yes/No");
-            RegisterType(UserInputElement.InputTypeEnum.DROP_DOWN_LIST, "DropDownList");
+            RegisterType(UserInputElement.InputTypeEnum.FreeText, "FreeText");
+            RegisterType(UserInputElement.InputTypeEnum.Boolean, "Yes/No");
+            RegisterType(UserInputElement.InputTypeEnum.DropdownList, "DropDownList");
 
             // Behaviors are set up before the current type is chosen, so they match the element's
             // stored type from the start.
@@ -36,11 +36,11 @@ namespace lanriZo.DataHawk.ScriptEditor.ElementEditors
             // Free text and yes/no leave the child behaviors exactly as they already were.
             switch (Element.InputType)
             {
-                case UserInputElement.InputTypeEnum.FREE_TEXT:
+                case UserInputElement.InputTypeEnum.FreeText:
                     break;
-                case UserInputElement.InputTypeEnum.YES_NO:
+                case UserInputElement.InputTypeEnum.Boolean:
                     break;
-                case UserInputElement.InputTypeEnum.DROP_DOWN_LIST:
+                case UserInputElement.InputTypeEnum.DropdownList:
                     // The cast assumes that a drop-down input always carries a
                     // DropDownInputElement as its configuration. Any other type throws
                     // InvalidCastException.
