@@ -25,7 +25,8 @@ namespace DataHawk.Explorer
 				MasterConfigFile = Path.Combine( Application.CommonAppDataPath, "master.config" ),
 				AddOnConfigPath = Path.Combine( Application.CommonAppDataPath, "addon.config" ),
 				AddOnTypeConverter = new ReleaseAddOnTypeNameConverter(),
-				MessageLogger = new TextBoxWriter( form.txtMessages )
+				MessageLogger = new TextBoxWriter( form.txtMessages ),
+				QueryLogger = new QueryLogger()
 			};
 			// Configuration must be loaded before the form reads the host.
 			Program.DataHawk.LoadConfiguration();
@@ -37,8 +38,9 @@ namespace DataHawk.Explorer
 
 			// Runs only after the main form closes, so configuration is saved on normal exit.
 			Program.DataHawk.SaveConfiguration();
+			Program.DataHawk.QueryLogger.Dispose();
 		}
 
-		public static DataHawkHost DataHawk { get; private set; }
+		public static DataHawkHost DataHawk { get; internal set; }
 	}
 }

@@ -75,7 +75,7 @@ namespace DataHawk.Explorer
 			string formatString = "{0}";
 			switch( messageType )
 			{
-				case MessageTypeEnum.Message:
+				case MessageTypeEnum.Info:
 					formatString = "{0}";
 					break;
 

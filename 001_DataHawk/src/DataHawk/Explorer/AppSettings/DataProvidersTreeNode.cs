@@ -38,7 +38,7 @@ namespace DataHawk.Explorer.AppSettings
 
         private void Control_AddOnSelected(object sender, AddOnActionEventArgs args)
         {
-            if (args.ActionType == AddOnActionType.Add) 
+            if (args.ActionType == AddOnActionTypeEnum.Selected) 
             {
                 // The cast throws if the type does not implement IDataProvider, so the null check
                 // below does not cover that case.

@@ -38,7 +38,7 @@ namespace DataHawk.Explorer.AppSettings
 
 		private void Control_AddOnSelected(object sender, AddOnActionEventArgs args)
 		{
-			if (args.ActionType == AddOnActionType.Add)
+			if (args.ActionType == AddOnActionTypeEnum.Selected)
 			{
 				lanriZo.DataHawk.API.Script.IScriptSelectorProvider viewProvider
 					= (lanriZo.DataHawk.API.Script.IScriptSelectorProvider)Activator.CreateInstance(args.AddOnType);

@@ -39,7 +39,7 @@ namespace DataHawk.Explorer.AppSettings.TreeNodes
 
 		private void Control_AddOnSelected(object sender, AddOnActionEventArgs args)
 		{
-			if (args.ActionType == AddOnActionType.Add)
+			if (args.ActionType == AddOnActionTypeEnum.Selected)
 			{
 				lanriZo.DataHawk.API.Data.IDataViewProvider viewProvider
 					= (lanriZo.DataHawk.API.Data.IDataViewProvider)Activator.CreateInstance(args.AddOnType);
@@ -47,6 +47,8 @@ namespace DataHawk.Explorer.AppSettings.TreeNodes
 				// Activator.CreateInstance returns null only for nullable value types, so this
 				// guards against a cast that gave no instance.
 				if (viewProvider == null) return;
+				// A loaded provider gets the host too (DataHawkHost.LoadDataViewProvider).
+				viewProvider.Host = Program.DataHawk;
 
 				// The default name is the short type name, so adding the same type twice gives
 				// duplicate names that ValidateInput rejects.
