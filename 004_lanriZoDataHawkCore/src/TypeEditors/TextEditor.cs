@@ -12,11 +12,11 @@ namespace lanriZo.DataHawk.Core.TypeEditors
         public TextEditor()
         {
             textBox1 = new TextBox { Multiline = true, ScrollBars = ScrollBars.Both, AcceptsReturn = true, AcceptsTab = true, WordWrap = false, Dock = DockStyle.Fill };
-            var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Anchor = AnchorStyles.Top | AnchorStyles.Right, Left = 330, Top = 6 };
-            var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Top | AnchorStyles.Right, Left = 410, Top = 6 };
-            var buttons = new Panel { Dock = DockStyle.Bottom, Height = 36 };
-            buttons.Controls.Add(ok);
+            var ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
+            var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
             buttons.Controls.Add(cancel);
+            buttons.Controls.Add(ok);
             Text = "Text Editor";
             ClientSize = new System.Drawing.Size(490, 300);
             Controls.Add(textBox1);

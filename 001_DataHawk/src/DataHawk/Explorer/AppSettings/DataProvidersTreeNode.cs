@@ -22,8 +22,7 @@ namespace DataHawk.Explorer.AppSettings
 
         public DataProvidersTreeNode() 
         {
-            // Each node created here subscribes to NodeRemoved, which the nodes added in
-            // Control_AddOnSelected do not.
+            // Each node subscribes to NodeRemoved, as the nodes added in Control_AddOnSelected do.
             _control = new AddOnSetup(new DataProviderManager());
             _control.AddOnSelected += Control_AddOnSelected;
 
@@ -54,7 +53,9 @@ namespace DataHawk.Explorer.AppSettings
                                };
 
                 _newList.Add(item);
-                Nodes.Add(new DataProviderTreeNode(item));
+                var node = new DataProviderTreeNode(item);
+                node.NodeRemoved += Node_NodeRemoved;
+                Nodes.Add(node);
             }
         }
 

@@ -31,12 +31,12 @@ namespace DataHawk.Explorer.AppSettings
             }
             _tree.ExpandAll();
             _page = new Panel { Dock = DockStyle.Fill };
-            var ok = new Button { Text = "OK", Anchor = AnchorStyles.Right | AnchorStyles.Top, Left = 530, Top = 7 };
+            var ok = new Button { Text = "OK" };
             ok.Click += (sender, e) => { if (ApplyChanges()) DialogResult = DialogResult.OK; };
-            var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right | AnchorStyles.Top, Left = 612, Top = 7 };
-            var buttons = new Panel { Dock = DockStyle.Bottom, Height = 38 };
-            buttons.Controls.Add(ok);
+            var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
             buttons.Controls.Add(cancel);
+            buttons.Controls.Add(ok);
             Controls.Add(_page);
             Controls.Add(_tree);
             Controls.Add(buttons);

@@ -408,7 +408,9 @@ namespace lanriZo.DataHawk.Core
         private void SaveDataSources(XmlWriter writer)
         {
             writer.WriteStartElement("DataSources");
-            writer.WriteAttributeString("Default", DefaultDataSourceName);
+            // No default is left out, so that the first data source is the default again on load.
+            if (DefaultDataSourceName != null)
+                writer.WriteAttributeString("Default", DefaultDataSourceName);
 
             foreach (var item in DataSources)
             {

@@ -1,0 +1,97 @@
+using System.ComponentModel;
+using System.Data;
+using System.Linq;
+using lanriZo.DataHawk.AddIns.View;
+using lanriZo.DataHawk.API.Model;
+using lanriZo.DataHawk.API.ScriptEngine;
+using lanriZo.DataHawk.Core.ScriptEngine;
+using lanriZo.DataHawk.ScriptRunner;
+using Xunit;
+
+namespace DataHawk.Tests
+{
+    public class RunnerTests
+    {
+        private static ParameterElement UserInput(DataHawkScript script, string name, UserInputElement.InputTypeEnum type)
+        {
+            var parameter = new ParameterElement(null) { Name = name };
+            ((UserInputElement)parameter.Configuration).InputType = type;
+            script.Parameters.Add(parameter);
+            return parameter;
+        }
+
+        private static void AddSingleItem(ParameterElement parameter, string key, string text)
+        {
+            var items = (DropDownInputElement)((UserInputElement)parameter.Configuration).Configuration;
+            var item = new DropDownItemElement(null);
+            var single = (DropDownSingleItemElement)item.Configuration;
+            single.Key = key;
+            single.Text = text;
+            items.Items.Add(item);
+        }
+
+        [Fact]
+        public void ParameterGridShowsBuiltParametersAndStoresKeys()
+        {
+            var script = new DataHawkScript(null);
+            UserInput(script, "Id", UserInputElement.InputTypeEnum.FreeText).DisplayName = "Order id";
+            UserInput(script, "Flag", UserInputElement.InputTypeEnum.Boolean);
+            var color = UserInput(script, "Color", UserInputElement.InputTypeEnum.DropdownList);
+            AddSingleItem(color, "R", "Red");
+            AddSingleItem(color, "G", null);
+            var builder = new ParameterBuilder(script, null);
+            builder.BuildParameters();
+
+            var grid = new ParametersDescriptor(builder.Parameters.OfType<IPropertyPageParameter>().ToList());
+            var properties = TypeDescriptor.GetProperties(grid);
+
+            Assert.Equal(new[] { "Id", "Flag", "Color" }, properties.Cast<PropertyDescriptor>().Select(p => p.Name));
+            Assert.All(properties.Cast<PropertyDescriptor>(), p => Assert.True(p.IsBrowsable));
+            var id = properties["Id"];
+            Assert.Equal("Order id", id.DisplayName);
+            id.SetValue(grid, "42");
+            Assert.Equal("42", builder.Parameters[0].Value);
+
+            var flag = properties["Flag"];
+            Assert.Equal(new[] { "1", "0" }, flag.Converter.GetStandardValues().Cast<string>());
+            Assert.Equal("Yes", flag.Converter.ConvertToString("1"));
+            flag.SetValue(grid, flag.Converter.ConvertFromString("No"));
+            Assert.Equal("0", builder.Parameters[1].Value);
+
+            var colors = properties["Color"].Converter;
+            Assert.True(colors.GetStandardValuesExclusive());
+            Assert.Equal(new[] { "Red", "G" }, colors.GetStandardValues().Cast<string>().Select(k => colors.ConvertToString(k)));
+            Assert.Equal("R", colors.ConvertFromString("Red"));
+            Assert.ThrowsAny<System.Exception>(() => colors.ConvertFromString("Blue"));
+        }
+
+        [Fact]
+        public void GridViewContextFeedsTableViewParameter()
+        {
+            var script = new DataHawkScript(null);
+            var picked = new ParameterElement(null) { Name = "Picked", Source = SourceEnum.TableView, DefaultValue = "none" };
+            ((TableViewParameterElement)picked.Configuration).TableName = "Orders";
+            ((TableViewParameterElement)picked.Configuration).DataKey = "customer";
+            script.Parameters.Add(picked);
+            var engine = ScriptEngine.CreateScriptEngine(null, script);
+            engine.BuildParameters();
+            Assert.Equal("none", engine.Parameters.Single().Value);
+
+            var provider = new GridViewProvider();
+            var view = provider.CreateView(engine, provider.CreateElement());
+            view.Context = engine.DataViewContext.GetContext("Orders");
+            var updates = 0;
+            view.ContextUpdated += (sender, e) => updates++;
+            var table = new DataTable();
+            table.Columns.Add("id", typeof(int));
+            table.Columns.Add("customer");
+            table.Rows.Add(1, "alice");
+            table.Rows.Add(2, "bob");
+            view.LoadData(table);
+
+            Assert.Equal(1, updates);
+            Assert.Equal("1", view.Context.Data["id"]);
+            Assert.Equal("alice", engine.Parameters.Single().Value);
+        }
+    }
+}
