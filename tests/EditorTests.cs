@@ -48,7 +48,7 @@ namespace DataHawk.Tests
 
             Click(queryNode, "Remove");
             Assert.Empty(script.Queries);
-            Assert.Equal(0, queries.Nodes.Count);
+            Assert.Empty(queries.Nodes);
         }
     }
 }

@@ -53,16 +53,18 @@ namespace DataHawk.Tests
             Assert.Equal("42", builder.Parameters[0].Value);
 
             var flag = properties["Flag"];
-            Assert.Equal(new[] { "1", "0" }, flag.Converter.GetStandardValues().Cast<string>());
-            Assert.Equal("Yes", flag.Converter.ConvertToString("1"));
-            flag.SetValue(grid, flag.Converter.ConvertFromString("No"));
+            Assert.Equal(new[] { "Yes", "No" }, flag.Converter.GetStandardValues().Cast<string>());
+            flag.SetValue(grid, "No");
             Assert.Equal("0", builder.Parameters[1].Value);
+            Assert.Equal("No", flag.GetValue(grid));
 
-            var colors = properties["Color"].Converter;
-            Assert.True(colors.GetStandardValuesExclusive());
-            Assert.Equal(new[] { "Red", "G" }, colors.GetStandardValues().Cast<string>().Select(k => colors.ConvertToString(k)));
-            Assert.Equal("R", colors.ConvertFromString("Red"));
-            Assert.ThrowsAny<System.Exception>(() => colors.ConvertFromString("Blue"));
+            var colors = properties["Color"];
+            Assert.True(colors.Converter.GetStandardValuesExclusive());
+            Assert.Equal(new[] { "Red", "G" }, colors.Converter.GetStandardValues().Cast<string>());
+            colors.SetValue(grid, "Red");
+            Assert.Equal("R", builder.Parameters[2].Value);
+            Assert.Throws<System.ArgumentException>(() => colors.SetValue(grid, "Blue"));
+            Assert.Equal("R", builder.Parameters[2].Value);
         }
 
         [Fact]

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Globalization;
 using System.Linq;
 using lanriZo.DataHawk.API.ScriptEngine;
 using lanriZo.DataHawk.Core.Parameters;
@@ -91,14 +90,36 @@ namespace lanriZo.DataHawk.ScriptRunner
                 get { return typeof(string); }
             }
 
+            /// <summary>
+            /// A drop-down parameter shows the text of its key.
+            /// </summary>
             public override object GetValue(object component)
             {
-                return _parameter.Value;
+                string text;
+                var value = _parameter.Value;
+                var dropDown = _parameter as DropDownUserInputParameter;
+                if (dropDown != null && value != null && dropDown.DropDownValues.TryGetValue(value, out text))
+                    return text;
+                return value;
             }
 
+            /// <summary>
+            /// A drop-down parameter stores the key of the picked text; a text of its own only where
+            /// free text is allowed.
+            /// </summary>
             public override void SetValue(object component, object value)
             {
-                _parameter.Value = (string)value;
+                var text = (string)value;
+                var dropDown = _parameter as DropDownUserInputParameter;
+                if (dropDown != null)
+                {
+                    var item = dropDown.DropDownValues.FirstOrDefault(i => i.Value == text);
+                    if (item.Key != null)
+                        text = item.Key;
+                    else if (!dropDown.AllowFreeText)
+                        throw new ArgumentException(string.Format("'{0}' is not one of the values.", text));
+                }
+                _parameter.Value = text;
                 OnValueChanged(component, EventArgs.Empty);
             }
 
@@ -118,8 +139,7 @@ namespace lanriZo.DataHawk.ScriptRunner
         }
 
         /// <summary>
-        /// Offers the keys of the drop-down values, shown as their texts; a text typed in is taken
-        /// as it is only where free text is allowed.
+        /// Offers the texts of the drop-down values; exclusive unless free text is allowed.
         /// </summary>
         private class DropDownValuesConverter : StringConverter
         {
@@ -142,32 +162,7 @@ namespace lanriZo.DataHawk.ScriptRunner
 
             public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
             {
-                return new StandardValuesCollection(_parameter.DropDownValues.Keys.ToArray());
-            }
-
-            public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
-            {
-                string text;
-                var key = value as string;
-                if (destinationType == typeof(string) && key != null && _parameter.DropDownValues.TryGetValue(key, out text))
-                    return text;
-                return base.ConvertTo(context, culture, value, destinationType);
-            }
-
-            public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
-            {
-                var text = value as string;
-                if (text != null)
-                {
-                    foreach (var item in _parameter.DropDownValues)
-                    {
-                        if (item.Value == text)
-                            return item.Key;
-                    }
-                    if (!_parameter.AllowFreeText)
-                        throw new ArgumentException(string.Format("'{0}' is not one of the values.", text));
-                }
-                return base.ConvertFrom(context, culture, value);
+                return new StandardValuesCollection(_parameter.DropDownValues.Values.ToArray());
             }
         }
     }
