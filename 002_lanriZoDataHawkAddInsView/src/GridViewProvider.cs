@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using System.Xml;
-using System.Xml.Schema;
 using lanriZo.DataHawk.API;
 using lanriZo.DataHawk.API.Data;
 using lanriZo.DataHawk.API.Model;
@@ -16,43 +14,21 @@ namespace lanriZo.DataHawk.AddIns.View
     /// <summary>
     /// Shows a table in a grid; the current row's values, by column name, are the view's context.
     /// </summary>
-    public class GridViewProvider : IDataViewProvider
+    public class GridViewProvider : DataViewProviderBase, IDataViewProvider
     {
-        private IDataHawkHost _host;
-
-        public object Properties { get; set; }
-
-        public IDataHawkHost Host
+        public override ScriptElement CreateElement()
         {
-            set { _host = value; }
+            return new GridViewElement(HostApplication);
         }
 
-        public ScriptElement CreateElement()
-        {
-            return new GridViewElement(_host);
-        }
-
-        public IScriptElementEditor CreateEditor(ScriptContext scriptContext, ScriptElement element)
+        public override IScriptElementEditor CreateEditor(ScriptContext scriptContext, ScriptElement element)
         {
             return new GridViewEditor(scriptContext, (GridViewElement)element);
         }
 
-        public IDataView CreateView(IScriptEngine engine, ScriptElement element)
+        public override IDataView CreateView(IScriptEngine engine, ScriptElement element)
         {
             return new GridView((GridViewElement)element);
-        }
-
-        public XmlSchema GetSchema()
-        {
-            return null;
-        }
-
-        public void ReadXml(XmlReader reader)
-        {
-        }
-
-        public void WriteXml(XmlWriter writer)
-        {
         }
     }
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
-using System.Xml.Schema;
 using lanriZo.DataHawk.API;
 using lanriZo.DataHawk.API.Data;
 using lanriZo.DataHawk.API.Model;
@@ -17,43 +16,21 @@ namespace lanriZo.DataHawk.AddIns.View
     /// <summary>
     /// Shows a table as plain text: a header line, then a line per row.
     /// </summary>
-    public class TextViewProvider : IDataViewProvider
+    public class TextViewProvider : DataViewProviderBase, IDataViewProvider
     {
-        private IDataHawkHost _host;
-
-        public object Properties { get; set; }
-
-        public IDataHawkHost Host
+        public override ScriptElement CreateElement()
         {
-            set { _host = value; }
+            return new TextViewElement(HostApplication);
         }
 
-        public ScriptElement CreateElement()
-        {
-            return new TextViewElement(_host);
-        }
-
-        public IScriptElementEditor CreateEditor(ScriptContext scriptContext, ScriptElement element)
+        public override IScriptElementEditor CreateEditor(ScriptContext scriptContext, ScriptElement element)
         {
             return new NoUIEditor(scriptContext, "Text View");
         }
 
-        public IDataView CreateView(IScriptEngine engine, ScriptElement element)
+        public override IDataView CreateView(IScriptEngine engine, ScriptElement element)
         {
             return new TextView();
-        }
-
-        public XmlSchema GetSchema()
-        {
-            return null;
-        }
-
-        public void ReadXml(XmlReader reader)
-        {
-        }
-
-        public void WriteXml(XmlWriter writer)
-        {
         }
     }
 
@@ -69,10 +46,12 @@ namespace lanriZo.DataHawk.AddIns.View
 
         protected override void WriteElementContent(XmlWriter writer)
         {
+            // The text view keeps no settings.
         }
 
         protected override void ReadElementContent(XmlDataReader reader)
         {
+            // The text view keeps no settings.
         }
     }
 

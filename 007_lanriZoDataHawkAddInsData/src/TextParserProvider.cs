@@ -37,10 +37,12 @@ namespace lanriZo.DataHawk.AddIns.Data
 
         public void ReadXml(XmlReader reader)
         {
+            // The text parser keeps no settings; its data sources name the files.
         }
 
         public void WriteXml(XmlWriter writer)
         {
+            // The text parser keeps no settings; its data sources name the files.
         }
     }
 

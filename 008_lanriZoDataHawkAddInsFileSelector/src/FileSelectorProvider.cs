@@ -36,10 +36,12 @@ namespace lanriZo.DataHawk.AddIns.FileSelector
 
         public void ReadXml(XmlReader reader)
         {
+            // The file selector keeps no settings.
         }
 
         public void WriteXml(XmlWriter writer)
         {
+            // The file selector keeps no settings.
         }
     }
 

@@ -14,10 +14,12 @@ namespace lanriZo.DataHawk.API.Model
 
         protected override void WriteElementContent(XmlWriter writer)
         {
+            // A missing view keeps nothing.
         }
 
         protected override void ReadElementContent(XmlDataReader reader)
         {
+            // A missing view keeps nothing.
         }
     }
 }

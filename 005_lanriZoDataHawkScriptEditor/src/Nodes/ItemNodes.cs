@@ -49,6 +49,7 @@ namespace lanriZo.DataHawk.ScriptEditor.Nodes
 
         protected virtual void OnPropertyChanged()
         {
+            // A node that shows a property of its object overrides this to follow its changes.
         }
     }
 
