@@ -27,9 +27,11 @@ namespace lanriZo.DataHawk.ScriptEditor
         private void Editor_EditorsChanged(object sender, EventArgs e)
         {
             BuildChildren();
+            if (Editor.AutoSelectEditor == null || TreeView == null)
+                return;
             foreach (EditorNode node in Nodes)
             {
-                if (Editor.AutoSelectEditor != null && node.Editor == Editor.AutoSelectEditor && TreeView != null)
+                if (node.Editor == Editor.AutoSelectEditor)
                     TreeView.SelectedNode = node;
             }
         }

@@ -39,15 +39,16 @@ namespace lanriZo.DataHawk.ScriptRunner
         private class ParameterPropertyDescriptor : PropertyDescriptor
         {
             private readonly IPropertyPageParameter _parameter;
+            private readonly DropDownUserInputParameter _dropDown;
             private readonly TypeConverter _converter;
 
             public ParameterPropertyDescriptor(IPropertyPageParameter parameter)
                 : base(parameter.Name, new Attribute[0])
             {
                 _parameter = parameter;
-                var dropDown = parameter as DropDownUserInputParameter;
-                if (dropDown != null)
-                    _converter = new DropDownValuesConverter(dropDown);
+                _dropDown = parameter as DropDownUserInputParameter;
+                if (_dropDown != null)
+                    _converter = new DropDownValuesConverter(_dropDown);
             }
 
             public override string DisplayName
@@ -97,8 +98,7 @@ namespace lanriZo.DataHawk.ScriptRunner
             {
                 string text;
                 var value = _parameter.Value;
-                var dropDown = _parameter as DropDownUserInputParameter;
-                if (dropDown != null && value != null && dropDown.DropDownValues.TryGetValue(value, out text))
+                if (_dropDown != null && value != null && _dropDown.DropDownValues.TryGetValue(value, out text))
                     return text;
                 return value;
             }
@@ -110,13 +110,12 @@ namespace lanriZo.DataHawk.ScriptRunner
             public override void SetValue(object component, object value)
             {
                 var text = (string)value;
-                var dropDown = _parameter as DropDownUserInputParameter;
-                if (dropDown != null)
+                if (_dropDown != null)
                 {
-                    var item = dropDown.DropDownValues.FirstOrDefault(i => i.Value == text);
+                    var item = _dropDown.DropDownValues.FirstOrDefault(i => i.Value == text);
                     if (item.Key != null)
                         text = item.Key;
-                    else if (!dropDown.AllowFreeText)
+                    else if (!_dropDown.AllowFreeText)
                         throw new ArgumentException(string.Format("'{0}' is not one of the values.", text));
                 }
                 _parameter.Value = text;
