@@ -93,7 +93,11 @@ namespace DataHawk.Tests
 
             using (var dialog = new OptionsDialog())
             {
-                ClickMenu(Node<DataSourcesTreeNode>(dialog).Nodes[0], "Remove");
+                var sources = Node<DataSourcesTreeNode>(dialog);
+                ClickMenu(sources.Nodes[0], "Remove");
+                // Removing a data source created in this session cancels the creation.
+                ((ToolStripMenuItem)sources.ContextMenuStrip.Items[0]).DropDownItems[0].PerformClick();
+                ClickMenu(sources.Nodes[0], "Remove");
                 Assert.True(dialog.ApplyChanges());
             }
             Assert.Empty(host.DataSources);

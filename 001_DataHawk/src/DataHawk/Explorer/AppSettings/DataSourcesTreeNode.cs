@@ -113,7 +113,9 @@ namespace DataHawk.Explorer.AppSettings
 				// Staged only; the host sees the new item when SaveChanges runs.
 				_newItems.Add( item );
 
-				this.Nodes.Add( new DataSourceTreeNode( item ) );
+				var node = new DataSourceTreeNode( item );
+				node.NodeRemoved += new TreeNodeEventHandler( Node_NodeRemoved );
+				this.Nodes.Add( node );
 			}
 		}
 
