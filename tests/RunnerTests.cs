@@ -12,7 +12,7 @@ namespace DataHawk.Tests
 {
     public class RunnerTests
     {
-        private static ParameterElement UserInput(DataHawkScript script, string name, UserInputElement.InputTypeEnum type)
+        internal static ParameterElement UserInput(DataHawkScript script, string name, UserInputElement.InputTypeEnum type)
         {
             var parameter = new ParameterElement(null) { Name = name };
             ((UserInputElement)parameter.Configuration).InputType = type;
@@ -20,7 +20,7 @@ namespace DataHawk.Tests
             return parameter;
         }
 
-        private static void AddSingleItem(ParameterElement parameter, string key, string text)
+        internal static void AddSingleItem(ParameterElement parameter, string key, string text)
         {
             var items = (DropDownInputElement)((UserInputElement)parameter.Configuration).Configuration;
             var item = new DropDownItemElement(null);
@@ -68,16 +68,20 @@ namespace DataHawk.Tests
         }
 
         [Fact]
-        public void GridViewContextFeedsTableViewParameter()
+        public void ViewContextsFeedTableViewParameters()
         {
             var script = new DataHawkScript(null);
             var picked = new ParameterElement(null) { Name = "Picked", Source = SourceEnum.TableView, DefaultValue = "none" };
             ((TableViewParameterElement)picked.Configuration).TableName = "Orders";
             ((TableViewParameterElement)picked.Configuration).DataKey = "customer";
             script.Parameters.Add(picked);
+            var note = new ParameterElement(null) { Name = "Note", Source = SourceEnum.TableView, DefaultValue = "none" };
+            ((TableViewParameterElement)note.Configuration).TableName = "Notes";
+            ((TableViewParameterElement)note.Configuration).DataKey = "customer";
+            script.Parameters.Add(note);
             var engine = ScriptEngine.CreateScriptEngine(null, script);
             engine.BuildParameters();
-            Assert.Equal("none", engine.Parameters.Single().Value);
+            Assert.Equal("none", engine.Parameters.First().Value);
 
             var provider = new GridViewProvider();
             var view = provider.CreateView(engine, provider.CreateElement());
@@ -93,7 +97,14 @@ namespace DataHawk.Tests
 
             Assert.Equal(1, updates);
             Assert.Equal("1", view.Context.Data["id"]);
-            Assert.Equal("alice", engine.Parameters.Single().Value);
+            Assert.Equal("alice", engine.Parameters.First().Value);
+
+            // A text view has no current row, so the default value stands.
+            var textProvider = new TextViewProvider();
+            var textView = textProvider.CreateView(engine, textProvider.CreateElement());
+            textView.Context = engine.DataViewContext.GetContext("Notes");
+            textView.LoadData(table);
+            Assert.Equal("none", engine.Parameters.Last().Value);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
@@ -75,8 +76,12 @@ namespace lanriZo.DataHawk.AddIns.View
 
         public event EventHandler ContextUpdated;
 
+        /// <summary>
+        /// A text view has no current row, so its context holds no data.
+        /// </summary>
         public void LoadData(DataTable data)
         {
+            Context.Data = new Dictionary<string, string>();
             var text = new StringBuilder();
             text.Append(string.Join("\t", data.Columns.Cast<DataColumn>().Select(c => c.ColumnName))).Append("\r\n");
             foreach (DataRow row in data.Rows)
