@@ -8,6 +8,7 @@ using lanriZo.DataHawk.AddIns.Data;
 using lanriZo.DataHawk.AddIns.FileSelector;
 using lanriZo.DataHawk.AddIns.View;
 using lanriZo.DataHawk.API;
+using lanriZo.DataHawk.API.Core;
 using lanriZo.DataHawk.API.Model;
 using lanriZo.DataHawk.API.Script;
 using lanriZo.DataHawk.Core;
@@ -141,9 +142,71 @@ namespace DataHawk.Tests
 
                 var text = TestHost.Find<TextBox>(TestHost.Find<lanriZo.DataHawk.ScriptRunner.FixedControlLayout>(manager.Control));
                 Assert.Equal("total\r\n20.25\r\n", text.Text);
+
+                var unknown = new QueryElement(host) { DataSource = "nosuch", Statement = new StatementElement(host) { Format = "SELECT 1" } };
+                var error = Assert.Throws<InvalidOperationException>(() => manager.Context.ScriptEngine.GetQueryManager(unknown).Execute());
+                Assert.Equal("DataSource could not be resolved.", error.Message);
             }
             host.QueryLogger.Dispose();
             Assert.Contains("SELECT total FROM orders WHERE customer = 'bob'", File.ReadAllText(log));
+        }
+
+        [Fact]
+        public void MainWindowTakesScriptTitleListsQueriesAsWrittenAndReportsRunViewErrors()
+        {
+            var host = TestHost.Create(TestHost.AddOns, null);
+            Program.DataHawk = host;
+            host.MessageLogger = new FailOnErrorLogger();
+            var script = new DataHawkScript(host);
+            script.Configuration.Title = "Sales";
+            var level = RunnerTests.UserInput(script, "Level", UserInputElement.InputTypeEnum.DropdownList);
+            RunnerTests.AddSingleItem(level, "a", "A");
+            RunnerTests.AddSingleItem(level, "a", "again");
+            script.Queries.Add(new QueryElement(host) { Name = "Lines", DisplayName = "Lines of {@Level}", MasterQuery = true, Statement = new StatementElement(host) { Format = "SELECT 1" }, DataSet = new DataSetElement(host) });
+            var file = Path.GetTempFileName();
+            new FileScriptAdapter(file).SaveScript(script);
+            host.MostRecentItems.Add(new FileScriptAdapter(file));
+
+            using (var form = new ExplorerMainForm())
+            {
+                form.Show();
+                form.LoadDataHawk();
+                var menus = form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>()).ToList();
+                menus.Single(m => m.Text == "&Recent").DropDownItems[0].PerformClick();
+                // The maximized script window's caption follows in brackets.
+                Assert.StartsWith("Sales", form.Text);
+
+                var queries = menus.Single(m => m.Text == "&Queries");
+                ((ToolStripMenuItem)queries.OwnerItem).ShowDropDown();
+                queries.ShowDropDown();
+                Assert.Equal("Lines of {@Level}", queries.DropDownItems[0].Text);
+
+                // Building the drop-down's items fails on the repeated key; the error is reported.
+                var error = Assert.Throws<InvalidOperationException>(() => menus.Single(m => m.Text == "Run &view").PerformClick());
+                Assert.Contains("same key", error.Message);
+            }
+        }
+
+        /// <summary>
+        /// Fails the test where the Explorer would show an error in a message box.
+        /// </summary>
+        private class FailOnErrorLogger : IMessageLogger
+        {
+            public object Configuration
+            {
+                get { return null; }
+            }
+
+            public void Publish(MessageTypeEnum messageType, string message)
+            {
+                if (messageType == MessageTypeEnum.Error)
+                    throw new InvalidOperationException(message);
+            }
+
+            public void Publish(MessageTypeEnum messageType, string format, params object[] arg)
+            {
+                Publish(messageType, string.Format(format, arg));
+            }
         }
     }
 }

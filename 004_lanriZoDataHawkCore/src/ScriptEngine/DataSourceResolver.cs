@@ -18,7 +18,7 @@ namespace lanriZo.DataHawk.Core.ScriptEngine
         public IDataSource Resolve(string dataSource)
         {
             var ds = _dataHawkHost.GetDataSource(dataSource);
-            return ds.DataSource;
+            return ds == null ? null : ds.DataSource;
         }
 
         #endregion

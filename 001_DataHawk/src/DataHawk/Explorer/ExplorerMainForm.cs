@@ -20,10 +20,12 @@ namespace DataHawk.Explorer
         private readonly ToolStripMenuItem _saveAsMenu = new ToolStripMenuItem("Save &As");
         private readonly ToolStripMenuItem _recentMenu = new ToolStripMenuItem("&Recent");
         private readonly ToolStripMenuItem _queriesMenu = new ToolStripMenuItem("&Queries");
+        private readonly string _explorerTitle;
 
         public ExplorerMainForm()
         {
-            Text = "DataHawk Explorer";
+            Text = _explorerTitle = "DataHawk Explorer";
+            MdiChildActivate += MainForm_MdiChildActivate;
             IsMdiContainer = true;
             ClientSize = new System.Drawing.Size(900, 650);
 
@@ -105,9 +107,14 @@ namespace DataHawk.Explorer
             }
             catch (Exception ex)
             {
-                Program.DataHawk.MessageLogger.Publish(MessageTypeEnum.Error, ex.Message);
-                MessageBox.Show(ex.Message, "DataHawk", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ShowError(ex);
             }
+        }
+
+        private static void ShowError(Exception ex)
+        {
+            Program.DataHawk.MessageLogger.Publish(MessageTypeEnum.Error, ex.Message);
+            MessageBox.Show(ex.Message, "DataHawk", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         /// <summary>
@@ -124,8 +131,25 @@ namespace DataHawk.Explorer
         private void WithScript(Action<IScriptManager> action)
         {
             var container = ActiveMdiChild as IScriptContainer;
-            if (container != null)
-                action(container.ScriptManager);
+            try
+            {
+                if (container != null)
+                    action(container.ScriptManager);
+            }
+            catch (Exception ex)
+            {
+                ShowError(ex);
+            }
+        }
+
+        /// <summary>
+        /// The active script's Title, where it has one, is the Explorer's title.
+        /// </summary>
+        private void MainForm_MdiChildActivate(object sender, EventArgs e)
+        {
+            var container = ActiveMdiChild as IScriptContainer;
+            var title = container == null ? null : container.ScriptManager.Context.Script.Configuration.Title;
+            Text = string.IsNullOrEmpty(title) ? _explorerTitle : title;
         }
 
         private void Save_Click(object sender, EventArgs e)
@@ -164,7 +188,9 @@ namespace DataHawk.Explorer
                                foreach (var info in s.GetMasterQueries())
                                {
                                    var query = info.Element;
-                                   var text = string.IsNullOrEmpty(query.DisplayName) ? query.Name : info.DisplayName;
+                                   // DisplayName's parameters exist only once the run view has built them.
+                                   var text = string.IsNullOrEmpty(query.DisplayName) ? query.Name
+                                              : s.ViewMode == ViewModeEnum.RunTime ? info.DisplayName : query.DisplayName;
                                    var item = _queriesMenu.DropDownItems.Add(text, null, (o, args) => s.Execute(query));
                                    // Execute runs only in the run view.
                                    item.Enabled = s.ViewMode == ViewModeEnum.RunTime;
