@@ -17,7 +17,7 @@ namespace lanriZo.DataHawk.ScriptEditor
         }
 
         [Category("General")]
-        [Description("The statement; {@Name} stands for a parameter's value, {#key} for a value of a table view's current row.")]
+        [Description("The statement; {@Name} stands for a parameter's value.")]
         [Editor(typeof(TextTypeEditor), typeof(UITypeEditor))]
         public string Format
         {
