@@ -71,14 +71,13 @@ namespace DataHawk.Tests
         public void ViewContextsFeedTableViewParameters()
         {
             var script = new DataHawkScript(null);
-            var picked = new ParameterElement(null) { Name = "Picked", Source = SourceEnum.TableView, DefaultValue = "none" };
-            ((TableViewParameterElement)picked.Configuration).TableName = "Orders";
-            ((TableViewParameterElement)picked.Configuration).DataKey = "customer";
-            script.Parameters.Add(picked);
-            var note = new ParameterElement(null) { Name = "Note", Source = SourceEnum.TableView, DefaultValue = "none" };
-            ((TableViewParameterElement)note.Configuration).TableName = "Notes";
-            ((TableViewParameterElement)note.Configuration).DataKey = "customer";
-            script.Parameters.Add(note);
+            foreach (var tableName in new[] { "Orders", "Notes" })
+            {
+                var parameter = new ParameterElement(null) { Name = tableName, Source = SourceEnum.TableView, DefaultValue = "none" };
+                ((TableViewParameterElement)parameter.Configuration).TableName = tableName;
+                ((TableViewParameterElement)parameter.Configuration).DataKey = "customer";
+                script.Parameters.Add(parameter);
+            }
             var engine = ScriptEngine.CreateScriptEngine(null, script);
             engine.BuildParameters();
             Assert.Equal("none", engine.Parameters.First().Value);

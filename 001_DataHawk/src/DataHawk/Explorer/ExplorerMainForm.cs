@@ -20,11 +20,11 @@ namespace DataHawk.Explorer
         private readonly ToolStripMenuItem _saveAsMenu = new ToolStripMenuItem("Save &As");
         private readonly ToolStripMenuItem _recentMenu = new ToolStripMenuItem("&Recent");
         private readonly ToolStripMenuItem _queriesMenu = new ToolStripMenuItem("&Queries");
-        private readonly string _explorerTitle;
+        private const string ExplorerTitle = "DataHawk Explorer";
 
         public ExplorerMainForm()
         {
-            Text = _explorerTitle = "DataHawk Explorer";
+            Text = ExplorerTitle;
             MdiChildActivate += MainForm_MdiChildActivate;
             IsMdiContainer = true;
             ClientSize = new System.Drawing.Size(900, 650);
@@ -149,7 +149,7 @@ namespace DataHawk.Explorer
         {
             var container = ActiveMdiChild as IScriptContainer;
             var title = container == null ? null : container.ScriptManager.Context.Script.Configuration.Title;
-            Text = string.IsNullOrEmpty(title) ? _explorerTitle : title;
+            Text = string.IsNullOrEmpty(title) ? ExplorerTitle : title;
         }
 
         private void Save_Click(object sender, EventArgs e)
