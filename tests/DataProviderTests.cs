@@ -66,6 +66,10 @@ namespace DataHawk.Tests
             Assert.Equal(new object[] { "G", "Green" }, result.Tables[0].Rows[0].ItemArray);
             Assert.Equal("R", result.Tables[0].Rows[1]["k"]);
             Assert.Equal(2L, Convert.ToInt64(result.Tables[1].Rows[0]["n"]));
+
+            // A reference with no quotes around it is a parameter as well.
+            var key = new System.Collections.Generic.Dictionary<string, string> { { "K", "R" } };
+            Assert.Equal("Red", loaded.CreateDataService().ExecuteStatement("SELECT v FROM colors WHERE k = {@K}", key).Tables[0].Rows[0]["v"]);
         }
 
         [Fact]
@@ -104,6 +108,10 @@ namespace DataHawk.Tests
             Assert.Equal("bob", table.Rows[1]["name"]);
             Assert.Equal("41", table.Rows[1]["age"]);
             Assert.False(source.CreateDataService().ParseStatement("(unclosed"));
+
+            // A regular expression takes a parameter's value as written.
+            var who = new System.Collections.Generic.Dictionary<string, string> { { "Who", "bob" } };
+            Assert.Equal("41", source.CreateDataService().ExecuteStatement(@"^{@Who}=(?<age>\d+)$", who).Tables[0].Rows[0]["age"]);
         }
 
         private static IDataSource CreateTextSource(TextParserProvider provider, string file)

@@ -89,9 +89,11 @@ namespace DataHawk.Tests
             var host = TestHost.WithDatabase("CREATE TABLE orders (id INTEGER, customer TEXT, total REAL)",
                                              "INSERT INTO orders VALUES (1, 'alice', 10.5)",
                                              "INSERT INTO orders VALUES (2, 'bob', 20.25)",
+                                             "INSERT INTO orders VALUES (3, 'o''neil', 7)",
                                              "CREATE TABLE customers (k TEXT, name TEXT)",
                                              "INSERT INTO customers VALUES ('alice', 'Alice A.')",
                                              "INSERT INTO customers VALUES ('bob', 'Bob B.')");
+            host.MessageLogger = new FailOnErrorLogger();
             var script = new DataHawkScript(host);
             script.Configuration.StartInExecuteMode = true;
             script.Configuration.AutoRunQuery = new AutoRunQueryElement(host)
@@ -132,7 +134,7 @@ namespace DataHawk.Tests
             {
                 form.Show();
                 var grid = TestHost.Find<DataGridView>(manager.Control);
-                Assert.Equal(2, ((DataTable)grid.DataSource).Rows.Count);
+                Assert.Equal(3, ((DataTable)grid.DataSource).Rows.Count);
                 var dropDown = (DropDownUserInputParameter)manager.Context.ScriptEngine.Parameters.First();
                 Assert.Equal("Bob B.", dropDown.DropDownValues["bob"]);
 
@@ -142,6 +144,11 @@ namespace DataHawk.Tests
 
                 var text = TestHost.Find<TextBox>(TestHost.Find<lanriZo.DataHawk.ScriptRunner.FixedControlLayout>(manager.Control));
                 Assert.Equal("total\r\n20.25\r\n", text.Text);
+
+                // The picked value is passed to the database as a parameter, not written into the SQL.
+                grid.CurrentCell = grid.Rows[2].Cells[0];
+                manager.Execute(manager.GetMasterQueries().Single().Element);
+                Assert.Equal("total\r\n7\r\n", TestHost.Find<TextBox>(TestHost.Find<lanriZo.DataHawk.ScriptRunner.FixedControlLayout>(manager.Control)).Text);
 
                 var unknown = new QueryElement(host) { DataSource = "nosuch", Statement = new StatementElement(host) { Format = "SELECT 1" } };
                 var error = Assert.Throws<InvalidOperationException>(() => manager.Context.ScriptEngine.GetQueryManager(unknown).Execute());

@@ -53,6 +53,8 @@ namespace lanriZo.DataHawk.Core
                 {
                     _ignoreTypeChangedEvent = true;
                     Control.cboPages.SelectedItem = item;
+                    // No event comes when the entry is already selected, so the flag is cleared here.
+                    _ignoreTypeChangedEvent = false;
                     return;
                 }
 
@@ -62,7 +64,7 @@ namespace lanriZo.DataHawk.Core
         private bool _ignoreTypeChangedEvent = false;
         void cboPages_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // The flag is cleared by the first event after SetCurrentType, so only that one
+            // The flag is set only while SetCurrentType selects an entry, so only that
             // programmatic change is skipped.
             if (_ignoreTypeChangedEvent)
             {

@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Data.Common;
+using System.Text.RegularExpressions;
 using System.Xml;
 using System.Xml.Schema;
 using lanriZo.DataHawk.API.Data;
@@ -124,7 +126,8 @@ namespace lanriZo.DataHawk.AddIns.Data
     }
 
     /// <summary>
-    /// Executes a statement as given and returns each of its result sets as a table.
+    /// Executes a statement and returns each of its result sets as a table; each {@Name}, quoted
+    /// or not, is passed as the parameter @Name.
     /// </summary>
     public class SqlDataService : IDataService
     {
@@ -144,13 +147,26 @@ namespace lanriZo.DataHawk.AddIns.Data
 
         public DataSet ExecuteStatement(string statement)
         {
+            return ExecuteStatement(statement, new Dictionary<string, string>());
+        }
+
+        public DataSet ExecuteStatement(string statement, IDictionary<string, string> parameters)
+        {
             var factory = DbProviderFactories.GetFactory(_factory);
             using (var connection = factory.CreateConnection())
             {
                 connection.ConnectionString = _connectionString;
                 connection.Open();
                 var command = connection.CreateCommand();
-                command.CommandText = statement;
+                command.CommandText = Regex.Replace(statement, "('?)[{]@([a-zA-Z0-9]*)[}]\\1", m => "@" + m.Groups[2].Value);
+                foreach (var value in parameters)
+                {
+                    var parameter = command.CreateParameter();
+                    parameter.ParameterName = "@" + value.Key;
+                    // A missing value stands for an empty text.
+                    parameter.Value = value.Value ?? string.Empty;
+                    command.Parameters.Add(parameter);
+                }
                 var adapter = factory.CreateDataAdapter();
                 adapter.SelectCommand = command;
                 var result = new DataSet();

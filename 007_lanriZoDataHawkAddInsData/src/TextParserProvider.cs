@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing.Design;
@@ -115,6 +116,14 @@ namespace lanriZo.DataHawk.AddIns.Data
             {
                 return false;
             }
+        }
+
+        /// <summary>
+        /// A regular expression takes no parameters, so each {@Name} is written in as its value.
+        /// </summary>
+        public DataSet ExecuteStatement(string statement, IDictionary<string, string> parameters)
+        {
+            return ExecuteStatement(Regex.Replace(statement, "[{]@([a-zA-Z0-9]*)[}]", m => parameters[m.Groups[1].Value]));
         }
 
         public DataSet ExecuteStatement(string statement)

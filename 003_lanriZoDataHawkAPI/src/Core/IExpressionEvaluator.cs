@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using lanriZo.DataHawk.API.Data;
 
 
@@ -11,5 +12,10 @@ namespace lanriZo.DataHawk.API.Core
         string Evaluate(string expression, IViewContext viewContext);
 
         string Evaluate(string expression);
+
+        /// <summary>
+        /// Leaves each {@Name} in place and puts that parameter's value under Name in parameters.
+        /// </summary>
+        string Evaluate(string expression, IViewContext viewContext, IDictionary<string, string> parameters);
     }
 }

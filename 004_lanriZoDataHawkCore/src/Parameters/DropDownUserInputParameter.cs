@@ -46,7 +46,7 @@ namespace lanriZo.DataHawk.Core.Parameters
                                 textCol = query.KeyColumnName;
                             foreach (System.Data.DataRow row in dataset.Tables[0].Rows)
                             {
-                                DropDownValues.Add(row[query.KeyColumnName].ToString(), row[textCol].ToString());
+                                DropDownValues[row[query.KeyColumnName].ToString()] = row[textCol].ToString();
                             }
                         }
                     }

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using lanriZo.DataHawk.API.ScriptEngine;
 using lanriZo.DataHawk.API.Data;
@@ -20,9 +22,10 @@ namespace lanriZo.DataHawk.Core.ScriptEngine
         {
             #region Constructors
 
-            public ParameterReplaceHandler(IParameterResolver parameterResolver)
+            public ParameterReplaceHandler(IParameterResolver parameterResolver, IDictionary<string, string> values)
             {
                 _parameterResolver = parameterResolver;
+                _values = values;
             }
 
             #endregion
@@ -42,7 +45,14 @@ namespace lanriZo.DataHawk.Core.ScriptEngine
             {
                 var fullMatch = m.ToString();
                 fullMatch = fullMatch.Substring(2, fullMatch.Length - 3);
-                return _parameterResolver.Resolve(fullMatch).Value;
+                var parameter = _parameterResolver.Resolve(fullMatch);
+                if (parameter == null)
+                    throw new InvalidOperationException(string.Format("Parameter '{0}' could not be resolved.", fullMatch));
+                if (_values == null)
+                    return parameter.Value;
+                // The reference stays; the data service takes the value as a parameter.
+                _values[fullMatch] = parameter.Value;
+                return m.ToString();
             }
 
             #endregion
@@ -50,6 +60,7 @@ namespace lanriZo.DataHawk.Core.ScriptEngine
             #region Fields
 
             private IParameterResolver _parameterResolver;
+            private readonly IDictionary<string, string> _values;
 
             #endregion
         }
@@ -101,9 +112,14 @@ namespace lanriZo.DataHawk.Core.ScriptEngine
 
         public string Evaluate(string expression, IViewContext viewContext)
         {
+            return Evaluate(expression, viewContext, null);
+        }
+
+        public string Evaluate(string expression, IViewContext viewContext, IDictionary<string, string> parameters)
+        {
             if (expression == null) return "";
            
-            var parameterReplaceHandler = new ParameterReplaceHandler(ParameterResolver);
+            var parameterReplaceHandler = new ParameterReplaceHandler(ParameterResolver, parameters);
             expression = parameterReplaceHandler.Replace(expression);
 
             if (viewContext != null)

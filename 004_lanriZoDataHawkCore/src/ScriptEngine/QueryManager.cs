@@ -48,13 +48,15 @@ namespace lanriZo.DataHawk.Core.ScriptEngine
                                             StartTime = DateTime.Now
                                         };
             var sql = _engine.ExpressionEvaluator.Evaluate(QueryElement.Statement.Format,ViewContext);
+            var parameters = new Dictionary<string, string>();
+            var statement = _engine.ExpressionEvaluator.Evaluate(QueryElement.Statement.Format, ViewContext, parameters);
             var ds = _engine.DataSourceResolver.Resolve(QueryElement.DataSource); 
 
             if (ds == null)
                 throw new InvalidOperationException("DataSource could not be resolved.");
 
             var dataService = ds.CreateDataService();
-            DataSet = dataService.ExecuteStatement(sql);
+            DataSet = dataService.ExecuteStatement(statement, parameters);
             queryLogItem.QueryText = sql;
             queryLogItem.EndTime = DateTime.Now;
             var tableInfoList = new List<TableInfo>();

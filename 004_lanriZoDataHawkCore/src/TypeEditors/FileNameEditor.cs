@@ -19,21 +19,22 @@ namespace lanriZo.DataHawk.Core.TypeEditors
         /// </summary>
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            OpenFileDialog dlg = new OpenFileDialog();
-
-            if (value is string)
+            using (OpenFileDialog dlg = new OpenFileDialog())
             {
-                dlg.Filter = "Text Files (*.txt)|*.txt";
-                // A null or empty value skips FileInfo, which throws on an empty path.
-                if (!string.IsNullOrEmpty(value as string))
-                    dlg.InitialDirectory = new FileInfo(value as string).DirectoryName;
-            }
+                if (value is string)
+                {
+                    dlg.Filter = "Text Files (*.txt)|*.txt";
+                    // A null or empty value skips FileInfo, which throws on an empty path.
+                    if (!string.IsNullOrEmpty(value as string))
+                        dlg.InitialDirectory = new FileInfo(value as string).DirectoryName;
+                }
 
-            if (dlg.ShowDialog() == DialogResult.OK)
-            {
-                return dlg.FileName;
+                if (dlg.ShowDialog() == DialogResult.OK)
+                {
+                    return dlg.FileName;
+                }
+                return value;
             }
-            return value;
         }
     }
 }

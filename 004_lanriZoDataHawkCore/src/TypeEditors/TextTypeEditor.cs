@@ -18,17 +18,19 @@ namespace lanriZo.DataHawk.Core.TypeEditors
         /// </summary>
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
-            TextEditor dlg = new TextEditor();
-            dlg.StartPosition = FormStartPosition.CenterParent;
-
-            // The value must be a string or null, or the cast throws.
-            dlg.textBox1.Text = (string)value;
-
-            if (dlg.ShowDialog() == DialogResult.OK )
+            using (TextEditor dlg = new TextEditor())
             {
-                return dlg.textBox1.Text;
+                dlg.StartPosition = FormStartPosition.CenterParent;
+
+                // The value must be a string or null, or the cast throws.
+                dlg.textBox1.Text = (string)value;
+
+                if (dlg.ShowDialog() == DialogResult.OK )
+                {
+                    return dlg.textBox1.Text;
+                }
+                return value;
             }
-            return value;
         }
     }
 }
