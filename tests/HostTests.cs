@@ -25,7 +25,8 @@ namespace DataHawk.Tests
             var script = Path.GetTempFileName();
             var host = TestHost.Create(TestHost.AddOns,
                 "<GlobalConfig>" +
-                "<MostRecentItems><Item Type=\"" + typeof(FileScriptAdapter).AssemblyQualifiedName + "\" FileName=\"" + script + "\" /></MostRecentItems>" +
+                // A recent item whose type no longer resolves is left out.
+                "<MostRecentItems><Item Type=\"Gone.Adapter, Gone\" FileName=\"x\" /><Item Type=\"" + typeof(FileScriptAdapter).AssemblyQualifiedName + "\" FileName=\"" + script + "\" /></MostRecentItems>" +
                 "<DataSources Default=\"Notes\">" +
                 "<DataSource Name=\"Demo\" DataProvider=\"Sql\" ConnectionString=\"Data Source=/tmp/x.db\" />" +
                 "<DataSource Name=\"Notes\" DataProvider=\"Text\" FileName=\"/tmp/notes.txt\" />" +

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -36,6 +37,17 @@ namespace DataHawk.Tests
         {
             var host = TestHost.Create("<AddOns><ScriptSelector Name=\"File\" Type=\"FileSelectorProvider\" /></AddOns>", null);
             Program.DataHawk = host;
+            // The add-on search passes over a native DLL in the folder.
+            var native = Path.Combine(System.Environment.CurrentDirectory, "native.dll");
+            File.WriteAllBytes(native, new byte[] { 0x7f, 0x45, 0x4c, 0x46, 2, 1, 1, 0 });
+            try
+            {
+                new OptionsDialog().Dispose();
+            }
+            finally
+            {
+                File.Delete(native);
+            }
             using (var dialog = new OptionsDialog())
             {
                 dialog.Show();
@@ -101,6 +113,31 @@ namespace DataHawk.Tests
                 Assert.True(dialog.ApplyChanges());
             }
             Assert.Empty(host.DataSources);
+        }
+
+        [Fact]
+        public void DataSourceWhoseProviderIsGoneTakesThePickedProvider()
+        {
+            var host = TestHost.Create(TestHost.AddOns, "<GlobalConfig><DataSources><DataSource Name=\"Old\" DataProvider=\"Gone\" FileName=\"/tmp/notes.txt\" /></DataSources></GlobalConfig>");
+            Program.DataHawk = host;
+            using (var dialog = new OptionsDialog())
+            {
+                var source = (DataSourceTreeNode)Node<DataSourcesTreeNode>(dialog).Nodes[0];
+                var properties = ((PropertyPage)source.ConfigurationControl).Properties;
+                var provider = TypeDescriptor.GetProperties(properties)["ProviderName"];
+                Assert.Equal(new[] { "Sql", "Text" }, provider.Converter.GetStandardValues().Cast<string>());
+                provider.SetValue(properties, "Text");
+                source.BeginLabelEdit();
+                source.Text = "Notes";
+                source.EndLabelEdit();
+                Assert.True(dialog.ApplyChanges());
+            }
+
+            var restarted = TestHost.Create(File.ReadAllText(host.AddOnConfigPath), File.ReadAllText(host.MasterConfigFile));
+            var notes = restarted.DataSources.Single();
+            Assert.Equal("Notes", notes.Name);
+            Assert.Equal("Text", notes.ProviderName);
+            Assert.Equal("/tmp/notes.txt", ((TextDataSourceProperties)notes.DataSource.Properties).FileName);
         }
     }
 }

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
+using System.Xml.Linq;
 using System.Xml.Serialization;
 using DataHawk.Explorer;
 using lanriZo.DataHawk.API;
@@ -114,8 +115,14 @@ namespace lanriZo.DataHawk.Core
                 var reader = new XmlDataReader(MasterConfigFile);
                 reader.AddElementProcessor("MostRecentItems", LoadMostRecentItems);
                 reader.AddElementProcessor("DataSources", LoadDataSources);
-                reader.Read();
-                reader.Close();
+                try
+                {
+                    reader.Read();
+                }
+                finally
+                {
+                    reader.Close();
+                }
             }
         }
 
@@ -135,7 +142,10 @@ namespace lanriZo.DataHawk.Core
         {
             var typeName = reader.GetAttribute("Type");
             var type = Type.GetType(typeName);
-            var item = Activator.CreateInstance(type) as IScriptAdapter;
+            // An item whose type no longer resolves is left out; the others still load.
+            var item = type == null ? null : Activator.CreateInstance(type) as IScriptAdapter;
+            if (item == null)
+                return;
  
             item.ReadXml(reader);
             MostRecentItems.Add(item);
@@ -360,7 +370,8 @@ namespace lanriZo.DataHawk.Core
 
         /// <summary>
         /// The file is written to a temp path and copied over the target only after the writer
-        /// closes, so a failure while writing leaves the old file in place.
+        /// closes, so a failure while writing leaves the old file in place; the temp file is
+        /// closed and deleted either way.
         /// </summary>
         private void SaveMasterConfig()
         {
@@ -372,21 +383,27 @@ namespace lanriZo.DataHawk.Core
             };
             var fn = Path.GetTempFileName();
             var writer = XmlWriter.Create(fn, settings);
+            try
+            {
+                writer.WriteStartDocument();
+                writer.WriteStartElement("GlobalConfig");
 
-            writer.WriteStartDocument();
-            writer.WriteStartElement("GlobalConfig");
-
-            SaveMostRecentItems(writer);
-            SaveDataSources(writer);
+                SaveMostRecentItems(writer);
+                SaveDataSources(writer);
             
-            writer.WriteEndElement();
-            writer.WriteEndDocument();
-            writer.Close();
+                writer.WriteEndElement();
+                writer.WriteEndDocument();
+                writer.Close();
 
-            // Copy with overwrite is used, not Move, because Move fails when the target already
-            // exists.
-            File.Copy(fn, MasterConfigFile, true);
-            File.Delete(fn);
+                // Copy with overwrite is used, not Move, because Move fails when the target already
+                // exists.
+                File.Copy(fn, MasterConfigFile, true);
+            }
+            finally
+            {
+                writer.Close();
+                File.Delete(fn);
+            }
         }
 
         private void SaveMostRecentItems(XmlWriter writer)
@@ -425,8 +442,11 @@ namespace lanriZo.DataHawk.Core
                 else
                 {
                     // Sources without a live DataSource are written back from the XML captured at
-                    // load time.
-                    writer.WriteNode(XmlReader.Create(new StringReader(item.ConfigurationString)), true);
+                    // load time, under their current name and provider.
+                    var element = XElement.Parse(item.ConfigurationString);
+                    element.SetAttributeValue("Name", item.Name);
+                    element.SetAttributeValue("DataProvider", item.ProviderName);
+                    element.WriteTo(writer);
                 }
             }
             writer.WriteEndElement();
@@ -446,20 +466,26 @@ namespace lanriZo.DataHawk.Core
                                };
             var fn = Path.GetTempFileName();
             var writer = XmlWriter.Create(fn, settings);
+            try
+            {
+                writer.WriteStartDocument();
+                writer.WriteStartElement("AddOns");
 
-            writer.WriteStartDocument();
-            writer.WriteStartElement("AddOns");
+                SaveScriptSelectorProviders(writer);
+                SaveDataProviders(writer);
+                SaveDataViewProviders(writer);
 
-            SaveScriptSelectorProviders(writer);
-            SaveDataProviders(writer);
-            SaveDataViewProviders(writer);
+                writer.WriteEndElement();
+                writer.WriteEndDocument();
+                writer.Close();
 
-            writer.WriteEndElement();
-            writer.WriteEndDocument();
-            writer.Close();
-
-            File.Copy(fn, AddOnConfigPath, true);
-            File.Delete(fn);
+                File.Copy(fn, AddOnConfigPath, true);
+            }
+            finally
+            {
+                writer.Close();
+                File.Delete(fn);
+            }
         }
 
         private void SaveDataProviders(XmlWriter writer)

@@ -18,7 +18,7 @@ namespace DataHawk.Explorer.AppSettings.Controls
         }
 
         /// <summary>
-        /// Scans only the top level of the directory. Each DLL is loaded into the current
+        /// Scans only the top level of the directory. Each assembly DLL is loaded into the current
         /// AppDomain, and every type implementing InterfaceType becomes one item.
         /// </summary>
         public override IEnumerable<AddOnListViewItem> GetAddOns()
@@ -30,8 +30,21 @@ namespace DataHawk.Explorer.AppSettings.Controls
 
             foreach (var f in files)
             {
-                var dll = Assembly.LoadFile(f.FullName);
-                var types = dll.GetTypes();
+                // A native DLL is passed over; of an assembly with unloadable types, the
+                // loadable ones are searched.
+                Type[] types;
+                try
+                {
+                    types = Assembly.LoadFile(f.FullName).GetTypes();
+                }
+                catch (BadImageFormatException)
+                {
+                    continue;
+                }
+                catch (ReflectionTypeLoadException ex)
+                {
+                    types = ex.Types.Where(t => t != null).ToArray();
+                }
 
                 // Matching uses exact Type identity, so the same interface loaded from another
                 // file does not match. A null InterfaceType matches nothing.

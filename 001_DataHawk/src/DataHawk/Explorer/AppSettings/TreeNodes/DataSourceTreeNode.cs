@@ -88,6 +88,10 @@ namespace DataHawk.Explorer.AppSettings.TreeNodes
 				_source.Name = Text;
 				_source.DataSource.Properties = Properties;
 			}
+			else
+			{
+				_source.ProviderName = ( (DefaultProperties)Properties ).ProviderName;
+			}
 		}
 		#endregion
 
