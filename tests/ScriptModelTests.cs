@@ -68,6 +68,7 @@ namespace DataHawk.Tests
                                        DataSet = new DataSetElement(null),
                                    });
             script.Queries.Add(new QueryElement(null) { Name = "Again", Ref = "All" });
+            script.LayoutPanels.Add(new LayoutPanelElement(null));
 
             var loaded = RoundTrip(script, null);
 
@@ -102,6 +103,7 @@ namespace DataHawk.Tests
             Assert.False(loaded.Queries["Again"].MasterQuery);
             Assert.Equal("All", loaded.Queries["Again"].Ref);
             Assert.Null(loaded.Queries["Again"].Statement);
+            Assert.Single(loaded.LayoutPanels);
         }
     }
 }

@@ -31,6 +31,8 @@ namespace lanriZo.DataHawk.API.Core
 
         public virtual void ReadXml(XmlReader reader)
         {
+            // Read on the start tag; on an attribute it is always false.
+            var isEmpty = reader.IsEmptyElement;
 
             // Every attribute of the current element is captured before the reader moves to its
             // children.
@@ -40,14 +42,18 @@ namespace lanriZo.DataHawk.API.Core
                 this.Attributes.Add(attr);
             }
 
+            reader.Read();
+            if (isEmpty)
+                return;
 
-            // Each node up to the matching end tag becomes a Node, which consumes its own end tag,
-            // so the loop resumes at the next sibling.
-            while (reader.Read() && reader.NodeType != XmlNodeType.EndElement)
+            // Each child element becomes a Node, which reads its whole element, so the loop
+            // resumes at the next sibling; the end tag is consumed last.
+            while (reader.MoveToContent() == XmlNodeType.Element)
             {
                 var node = new Node(reader);
                 this.Nodes.Add(node);
             }
+            reader.ReadEndElement();
         }
 
 

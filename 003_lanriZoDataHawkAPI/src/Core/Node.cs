@@ -35,8 +35,6 @@ namespace lanriZo.DataHawk.API.Core
             this.Name = reader.Name;
 
             base.ReadXml(reader);
-            // Consumes the closing tag so the parent's loop continues after this element.
-            reader.ReadEndElement();
         }
 
 

@@ -45,6 +45,7 @@ namespace lanriZo.DataHawk.API.Model
             reader.AddElementProcessor("Configuration", this.Configuration.ReadXml);
             reader.AddElementProcessor("Parameters", this.Parameters.ReadXml);
             reader.AddElementProcessor("Queries", this.Queries.ReadXml);
+            reader.AddElementProcessor("Layout", this.LayoutPanels.ReadXml);
         }
     }
 
