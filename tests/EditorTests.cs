@@ -4,6 +4,7 @@ using lanriZo.DataHawk.API.Model;
 using lanriZo.DataHawk.API.Script;
 using lanriZo.DataHawk.Core;
 using lanriZo.DataHawk.ScriptEditor;
+using lanriZo.DataHawk.ScriptEditor.PropertyEditors;
 using Xunit;
 
 namespace DataHawk.Tests
@@ -32,6 +33,15 @@ namespace DataHawk.Tests
             Assert.Equal("Parameter1", parameterNode.Text);
             Assert.Equal("User Input", parameterNode.Nodes[0].Text);
 
+            // A drop-down list takes items; free text, picked after it, takes none.
+            var input = ((EditorNode)parameterNode.Nodes[0]).Editor;
+            var inputPages = ((TypedPropertyGrid)input.GetControl()).cboPages;
+            inputPages.SelectedIndex = 2;
+            Assert.NotNull(input.AddChildBehavior);
+            inputPages.SelectedIndex = 0;
+            Assert.Null(input.AddChildBehavior);
+            Assert.Null(input.ElementEditorsProvider);
+
             var pages = ((TypedPropertyGrid)parameterNode.Editor.GetControl()).cboPages;
             pages.SelectedIndex = 1;
             Assert.Equal(SourceEnum.TableView, script.Parameters[0].Source);
@@ -49,6 +59,17 @@ namespace DataHawk.Tests
             Click(queryNode, "Remove");
             Assert.Empty(script.Queries);
             Assert.Empty(queries.Nodes);
+
+            // A query with no name yet is listed first where queries are picked.
+            script.Queries.Add(new QueryElement(host));
+            script.Queries.Add(new QueryElement(host) { Name = "Other" });
+            Assert.Equal(new[] { "<None>", null, "Other" }, QueryList((EditorNode)queryNode));
+            Assert.Equal(new[] { "<None>", null, "Other", "<Custom>" }, QueryList((EditorNode)tree.Nodes[0]));
+        }
+
+        private static System.Collections.Generic.IEnumerable<string> QueryList(EditorNode node)
+        {
+            return ((IQueryListProvider)((PropertyGrid)node.Editor.GetControl()).SelectedObject).GetQueryList();
         }
     }
 }

@@ -23,7 +23,7 @@ namespace lanriZo.DataHawk.ScriptEditor.ElementEditors
 			return new QueryElement(_scriptContext.Host)
 					{
 						DataSet = new DataSetElement(_scriptContext.Host), Statement = new StatementElement(_scriptContext.Host), 
-                        Name = String.Format("Query{0}", _scriptContext.Script.Queries.Count + 1)
+                        Name = String.Format("Query{0}", List.Count + 1)
 					};
 		}
 	}

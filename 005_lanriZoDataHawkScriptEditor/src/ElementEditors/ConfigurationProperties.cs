@@ -117,8 +117,8 @@ namespace lanriZo.DataHawk.ScriptEditor.ElementEditors
 
         int CompareQueryName(string a, string b)
         {
-            // Uses culture-sensitive comparison. A null name throws here.
-            return a.CompareTo(b);
+            // Uses culture-sensitive comparison; a query with no name yet sorts first.
+            return string.Compare(a, b);
         }
     }
 }

@@ -144,8 +144,8 @@ namespace lanriZo.DataHawk.ScriptEditor.ElementEditors
 
         private int CompareQueryName(string a, string b)
         {
-            // Uses culture-sensitive comparison. A null name would throw here.
-            return a.CompareTo(b);
+            // Uses culture-sensitive comparison; a query with no name yet sorts first.
+            return string.Compare(a, b);
         }
 
         [System.ComponentModel.Description("Name of the query to reference. The names are limited to the specified in the master collection only.")]

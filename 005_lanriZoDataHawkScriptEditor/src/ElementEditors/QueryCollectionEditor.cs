@@ -29,17 +29,17 @@ namespace lanriZo.DataHawk.ScriptEditor.ElementEditors
         }
 
         /// <summary>
-        /// Edits the given query collection rather than the script's Queries. The builders still
-        /// remove from Context.Script.Queries, as QueryEditorBuilder shows.
+        /// Edits the given query collection rather than the script's Queries; its builders remove
+        /// from that collection too.
         /// </summary>
         public QueryCollectionEditor(string text, ScriptContext context, QueryElementCollection queryElementCollection)
             : base(context, text)
         {
             _script = Context.Script;
-            _editorBuilder = new QueryEditorBuilder(Context, true);
+            _editorBuilder = new QueryEditorBuilder(Context, true, queryElementCollection);
 
             AddChildBehavior = new AddQueryBehavior(Context, queryElementCollection, _editorBuilder);
-            ElementEditorsProvider = new QueryCollectionEditorsProvider(new QueryEditorBuilder(Context, true), queryElementCollection);
+            ElementEditorsProvider = new QueryCollectionEditorsProvider(new QueryEditorBuilder(Context, true, queryElementCollection), queryElementCollection);
         }
 
 

@@ -33,12 +33,14 @@ namespace lanriZo.DataHawk.ScriptEditor.ElementEditors
 
         private void CreateBehavior()
         {
-            // Free text and yes/no leave the child behaviors exactly as they already were.
+            // Free text and yes/no have no items, so the drop-down's behaviors and properties go.
             switch (Element.InputType)
             {
                 case UserInputElement.InputTypeEnum.FreeText:
-                    break;
                 case UserInputElement.InputTypeEnum.Boolean:
+                    AddChildBehavior = null;
+                    ElementEditorsProvider = null;
+                    SetProperties(null);
                     break;
                 case UserInputElement.InputTypeEnum.DropdownList:
                     // The cast assumes that a drop-down input always carries a
@@ -67,6 +69,7 @@ namespace lanriZo.DataHawk.ScriptEditor.ElementEditors
             // switches on Element.InputType.
             Element.InputType = value;
             CreateBehavior();
+            UpdateEditors();
             base.OnTypeChanged(value);
         }
 
