@@ -147,6 +147,8 @@ namespace DataHawk.Tests
                 Assert.Equal("total\r\n20.25\r\n", text.Text);
 
                 // The picked value is passed to the database as a parameter, not written into the SQL.
+                manager.Execute(manager.Context.ScriptEngine.GetAutoRunQuery());
+                grid = TestHost.Find<DataGridView>(manager.Control);
                 grid.CurrentCell = grid.Rows[2].Cells[0];
                 manager.Execute(manager.GetMasterQueries().Single().Element);
                 Assert.Equal("total\r\n7\r\n", TestHost.Find<TextBox>(TestHost.Find<lanriZo.DataHawk.ScriptRunner.FixedControlLayout>(manager.Control)).Text);

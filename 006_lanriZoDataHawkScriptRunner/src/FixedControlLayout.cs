@@ -137,8 +137,10 @@ namespace lanriZo.DataHawk.ScriptRunner
         protected void BuildPanelSimple()
         {
             SuspendLayout();
-            // Drops the previous panel and its slots entirely, unlike BuildPanel, which reuses
-            // them.
+            // Drops the previous panel and its slots entirely, disposing them with their views,
+            // unlike BuildPanel, which reuses them.
+            if (_activePanel != null)
+                _activePanel.Dispose();
             Controls.Clear();
             Panel panel = new Panel()
                               {
@@ -167,7 +169,7 @@ namespace lanriZo.DataHawk.ScriptRunner
             foreach (Control control in _activePanel.Controls)
             {
                 control.Location = new Point(0, y);
-                control.Size = new Size(ClientSize.Width, newHeight);
+                control.Size = new Size(size.Width, newHeight);
                 y += newHeight;
             }
         }
