@@ -151,7 +151,8 @@ namespace DataHawk.Tests
                 grid = TestHost.Find<DataGridView>(manager.Control);
                 grid.CurrentCell = grid.Rows[2].Cells[0];
                 manager.Execute(manager.GetMasterQueries().Single().Element);
-                Assert.Equal("total\r\n7\r\n", TestHost.Find<TextBox>(TestHost.Find<lanriZo.DataHawk.ScriptRunner.FixedControlLayout>(manager.Control)).Text);
+                text = TestHost.Find<TextBox>(TestHost.Find<lanriZo.DataHawk.ScriptRunner.FixedControlLayout>(manager.Control));
+                Assert.Equal("total\r\n7\r\n", text.Text);
 
                 var unknown = new QueryElement(host) { DataSource = "nosuch", Statement = new StatementElement(host) { Format = "SELECT 1" } };
                 var error = Assert.Throws<InvalidOperationException>(() => manager.Context.ScriptEngine.GetQueryManager(unknown).Execute());

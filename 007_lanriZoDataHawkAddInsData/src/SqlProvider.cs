@@ -7,6 +7,7 @@ using System.Text.RegularExpressions;
 using System.Xml;
 using System.Xml.Schema;
 using lanriZo.DataHawk.API.Data;
+using lanriZo.DataHawk.API.Model;
 
 namespace lanriZo.DataHawk.AddIns.Data
 {
@@ -158,7 +159,7 @@ namespace lanriZo.DataHawk.AddIns.Data
                 connection.ConnectionString = _connectionString;
                 connection.Open();
                 var command = connection.CreateCommand();
-                command.CommandText = Regex.Replace(statement, "('?)[{]@([a-zA-Z0-9]*)[}]\\1", m => "@" + m.Groups[2].Value);
+                command.CommandText = Regex.Replace(statement, "('?)" + ParameterizedElement.ParameterReferencePattern + "\\1", m => "@" + m.Groups["name"].Value);
                 foreach (var value in parameters)
                 {
                     var parameter = command.CreateParameter();

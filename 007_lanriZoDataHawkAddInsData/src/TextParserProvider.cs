@@ -7,6 +7,7 @@ using System.Text.RegularExpressions;
 using System.Xml;
 using System.Xml.Schema;
 using lanriZo.DataHawk.API.Data;
+using lanriZo.DataHawk.API.Model;
 using lanriZo.DataHawk.Core.TypeEditors;
 
 namespace lanriZo.DataHawk.AddIns.Data
@@ -123,7 +124,7 @@ namespace lanriZo.DataHawk.AddIns.Data
         /// </summary>
         public DataSet ExecuteStatement(string statement, IDictionary<string, string> parameters)
         {
-            return ExecuteStatement(Regex.Replace(statement, "[{]@([a-zA-Z0-9]*)[}]", m => parameters[m.Groups[1].Value]));
+            return ExecuteStatement(Regex.Replace(statement, ParameterizedElement.ParameterReferencePattern, m => parameters[m.Groups["name"].Value]));
         }
 
         public DataSet ExecuteStatement(string statement)

@@ -13,6 +13,11 @@ namespace lanriZo.DataHawk.API.Model
         {
         }
 
+        /// <summary>
+        /// Matches one {@Name} in a statement; its group "name" holds Name.
+        /// </summary>
+        public const string ParameterReferencePattern = "[{]@(?<name>[a-zA-Z0-9]*)[}]";
+
         public string Format { get; set; }
 
         protected override void WriteElementContent(XmlWriter writer)

@@ -4,6 +4,7 @@ using System.Text.RegularExpressions;
 using lanriZo.DataHawk.API.ScriptEngine;
 using lanriZo.DataHawk.API.Data;
 using lanriZo.DataHawk.API.Core;
+using lanriZo.DataHawk.API.Model;
 
 namespace lanriZo.DataHawk.Core.ScriptEngine
 {
@@ -34,7 +35,7 @@ namespace lanriZo.DataHawk.Core.ScriptEngine
 
             public string Replace(string expression)
             {
-                return Regex.Replace(expression, "[{]@[a-zA-Z0-9]*[}]", ReplaceParameter);
+                return Regex.Replace(expression, ParameterizedElement.ParameterReferencePattern, ReplaceParameter);
             }
 
             #endregion
