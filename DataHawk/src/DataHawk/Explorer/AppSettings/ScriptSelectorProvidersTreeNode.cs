@@ -40,19 +40,19 @@ namespace DataHawk.Explorer.AppSettings
 		{
 			if (args.ActionType == AddOnActionTypeEnum.Selected)
 			{
-				lanriZo.DataHawk.API.Script.IScriptSelectorProvider viewProvider
+				lanriZo.DataHawk.API.Script.IScriptSelectorProvider selectorProvider
 					= (lanriZo.DataHawk.API.Script.IScriptSelectorProvider)Activator.CreateInstance(args.AddOnType);
 
 				// Stops when no instance was created, so nothing is added.
-				if (viewProvider == null) return;
+				if (selectorProvider == null) return;
 
 				// The default name is the short type name, so adding the same type twice gives
 				// duplicate names that ValidateInput rejects.
 				ScriptSelectorProviderInfo info = new ScriptSelectorProviderInfo
 				{
-					Instance = viewProvider,
-					Name = viewProvider.GetType().Name,
-					TypeName = viewProvider.GetType().AssemblyQualifiedName
+					Instance = selectorProvider,
+					Name = selectorProvider.GetType().Name,
+					TypeName = selectorProvider.GetType().AssemblyQualifiedName
 				};
 
 				_newList.Add(info);

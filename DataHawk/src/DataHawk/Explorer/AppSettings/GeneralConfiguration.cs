@@ -7,7 +7,7 @@ namespace DataHawk.Explorer.AppSettings
 	{
 		#region IConfigurationSelection Members
 
-		public DataHawk.Explorer.AppSettings.ConfigurationTreeNode[] GetConfigurationNodes()
+		public ConfigurationTreeNode[] GetConfigurationNodes()
 		{
 			// Only a data sources node is shown here.
 			return new ConfigurationTreeNode[] { new DataSourcesTreeNode() };

@@ -35,10 +35,9 @@ namespace DataHawk.Explorer.AppSettings
 		{
 			Text = "Data Sources";
 
-			DataSourceTreeNode node = null;
 			foreach( var ds in Program.DataHawk.DataSources )
 			{
-				node = new DataSourceTreeNode( ds );
+				var node = new DataSourceTreeNode( ds );
 				// Removal events feed the pending lists, so each child node must be subscribed
 				// here.
 				node.NodeRemoved += new TreeNodeEventHandler( Node_NodeRemoved );

@@ -85,7 +85,6 @@ namespace DataHawk.Explorer.AppSettings.TreeNodes
 	
 			if ( _source.DataSource != null )
 			{
-				_source.Name = Text;
 				_source.DataSource.Properties = Properties;
 			}
 			else

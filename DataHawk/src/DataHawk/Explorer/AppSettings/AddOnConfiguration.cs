@@ -19,7 +19,7 @@ namespace DataHawk.Explorer.AppSettings
             return new ConfigurationTreeNode[]{
                     new ScriptSelectorProvidersTreeNode(), 
                     new DataProvidersTreeNode(),
-                    new DataHawk.Explorer.AppSettings.TreeNodes.DataViewProvidersTreeNode()
+                    new DataViewProvidersTreeNode()
             };
         }
         #endregion

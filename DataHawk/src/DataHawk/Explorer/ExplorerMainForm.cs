@@ -85,8 +85,7 @@ namespace DataHawk.Explorer
             _recentMenu.DropDownItems.Clear();
             foreach (var item in Program.DataHawk.MostRecentItems)
             {
-                var adapter = item;
-                _recentMenu.DropDownItems.Add(adapter.ToString(), null, (sender, e) => OpenScript(adapter));
+                _recentMenu.DropDownItems.Add(item.ToString(), null, (sender, e) => OpenScript(item));
             }
         }
 
