@@ -17,7 +17,7 @@ namespace lanriZo.DataHawk.API.Model
         public string TextColumnName { get; set; }
 
         public DropDownItemQueryElement(IDataHawkHost host)
-            : base(host, "QueryItem")
+            : base(host, ElementName)
         {
             // Statement and DataSet are created up front so a new entry writes a complete query.
             Query = new QueryElement(host, "Query");

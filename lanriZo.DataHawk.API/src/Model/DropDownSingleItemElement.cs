@@ -16,7 +16,7 @@ namespace lanriZo.DataHawk.API.Model
         public const string ElementName = "SingleItem";
 
         public DropDownSingleItemElement(IDataHawkHost host)
-            : base(host, "SingleItem")
+            : base(host, ElementName)
         {
         }
 

@@ -27,10 +27,10 @@ namespace lanriZo.DataHawk.API.Model
         {
             // Loading builds a new collection, so tables already present are discarded and only
             // the last DataTables child is kept.
-            reader.AddElementProcessor("DataTables", reader1 =>
+            reader.AddElementProcessor("DataTables", r =>
                                                          {
                                                              this.DataTables = new DataTableElementCollection(this.Host);
-                                                             this.DataTables.ReadXml(reader1);
+                                                             this.DataTables.ReadXml(r);
                                                          });
         }
     }

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Xml;
 using lanriZo.Common.Utilities;
 
-using DataItemType = lanriZo.DataHawk.API.Model.DropDownItemType;
-
 using System.ComponentModel;
 using System.ComponentModel.Design;
 

@@ -3,9 +3,6 @@ using System.Xml.Schema;
 using System.Xml;
 using System.Xml.Serialization;
 
-
-using InputOption = lanriZo.DataHawk.API.Model.UserInputElement.InputTypeEnum;
-
 namespace lanriZo.DataHawk.API.Model
 {
     /// <summary>
@@ -65,7 +62,7 @@ namespace lanriZo.DataHawk.API.Model
         }
         #endregion
 
-        #region Overriden Behavior
+        #region Overridden Behavior
 
         protected override void WriteElementContent(XmlWriter writer)
         {

@@ -62,16 +62,16 @@ namespace lanriZo.DataHawk.API.Model
         private void InitializeDataView()
         {
             // Create the corresponding view as the child
-            var di = Host.DataViewProviders[DataView];
+            var providerInfo = Host.DataViewProviders[DataView];
 
-            if (di == null)
+            if (providerInfo == null)
             {
                 Host.MessageLogger.Publish(MessageTypeEnum.Error, string.Format("Missing DataView '{0}'.", DataView));
                 DataViewElement = new VoidElement();
             }
             else
             {
-                DataViewElement = di.Instance.CreateElement();
+                DataViewElement = providerInfo.Instance.CreateElement();
 
                 if (DataViewElement == null)
                 {
