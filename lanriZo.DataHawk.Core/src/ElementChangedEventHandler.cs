@@ -6,5 +6,5 @@ namespace lanriZo.DataHawk.Core
     /// <summary>
     /// Handler for element changes; the args carry the previously selected element.
     /// </summary>
-    public delegate void ElementChangedEventHadler(object sender, ElementChangedEventArgs args);
+    public delegate void ElementChangedEventHandler(object sender, ElementChangedEventArgs args);
 }

@@ -56,7 +56,7 @@ namespace lanriZo.DataHawk.Core
         public ScriptElementEditor(string text, TElement element)
         {
             Text = text;
-            Control = new TControl(); ;
+            Control = new TControl();
             Element = element;
 
         }

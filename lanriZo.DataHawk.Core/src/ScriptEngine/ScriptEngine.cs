@@ -66,8 +66,7 @@ namespace lanriZo.DataHawk.Core.ScriptEngine
 
         public IQueryManager GetQueryManager(QueryElement queryElement)
         {
-            var queryManager = new QueryManager(_dataHawkEnv, queryElement, this);
-            return queryManager;
+            return new QueryManager(_dataHawkEnv, queryElement, this);
         }
 
 

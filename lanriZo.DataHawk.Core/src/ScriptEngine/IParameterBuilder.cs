@@ -4,7 +4,7 @@ using lanriZo.DataHawk.API.ScriptEngine;using lanriZo.DataHawk.API.Model;
 namespace lanriZo.DataHawk.Core.ScriptEngine
 {
     /// <summary>
-    /// Defines a script element that knows how to build a set of parmeters
+    /// Defines a script element that knows how to build a set of parameters
     /// </summary>
     public interface IParameterBuilder
     {

@@ -44,15 +44,14 @@ namespace lanriZo.DataHawk.Core.ScriptEngine
 
             private string ReplaceParameter(Match m)
             {
-                var fullMatch = m.ToString();
-                fullMatch = fullMatch.Substring(2, fullMatch.Length - 3);
-                var parameter = _parameterResolver.Resolve(fullMatch);
+                var name = m.Value.Substring(2, m.Length - 3);
+                var parameter = _parameterResolver.Resolve(name);
                 if (parameter == null)
-                    throw new InvalidOperationException(string.Format("Parameter '{0}' could not be resolved.", fullMatch));
+                    throw new InvalidOperationException(string.Format("Parameter '{0}' could not be resolved.", name));
                 if (_values == null)
                     return parameter.Value;
                 // The reference stays; the data service takes the value as a parameter.
-                _values[fullMatch] = parameter.Value;
+                _values[name] = parameter.Value;
                 return m.ToString();
             }
 
@@ -93,9 +92,8 @@ namespace lanriZo.DataHawk.Core.ScriptEngine
 
             private string ReplaceParameter(Match m)
             {
-                var fullMatch = m.ToString();
-                fullMatch = fullMatch.Substring(2, fullMatch.Length - 3);
-                return _viewContextResolver.Resolve(fullMatch, _viewContext).Value;
+                var key = m.Value.Substring(2, m.Length - 3);
+                return _viewContextResolver.Resolve(key, _viewContext).Value;
             }
 
             #endregion
