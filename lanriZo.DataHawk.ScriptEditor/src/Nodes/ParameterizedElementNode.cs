@@ -11,15 +11,15 @@ namespace lanriZo.DataHawk.ScriptEditor.Nodes
     /// </summary>
     public class ParameterizedElementNode : ItemNode<ParameterizedElement, ParameterizedElementProperties>
     {
-        public ParameterizedElementNode(ScriptContext script, ParameterizedElement element, string text)
-            : base(script, element, text)
+        public ParameterizedElementNode(ScriptContext context, ParameterizedElement element, string text)
+            : base(context, element, text)
         {
 
         }
 
 
-        public ParameterizedElementNode(ScriptContext script, ParameterizedElement element, string text, string imageKey)
-            : base(script, element, text)
+        public ParameterizedElementNode(ScriptContext context, ParameterizedElement element, string text, string imageKey)
+            : base(context, element, text)
         {
             ImageKey = imageKey;
             SelectedImageKey = imageKey;
@@ -34,8 +34,8 @@ namespace lanriZo.DataHawk.ScriptEditor.Nodes
     public class ParameterizedElementNode<TObject, TProperties> : ItemNode<TObject, TProperties>
         where TProperties : PropertiesAdapterBase<TObject>, new()
     {
-        public ParameterizedElementNode(ScriptContext script, TObject param, string text)
-            : base(script, param, text)
+        public ParameterizedElementNode(ScriptContext context, TObject param, string text)
+            : base(context, param, text)
         {
 
         }

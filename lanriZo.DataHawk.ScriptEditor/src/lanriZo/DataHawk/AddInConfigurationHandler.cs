@@ -32,8 +32,7 @@ namespace lanriZo.DataHawk
 		public object Create(object parent, object configContext, XmlNode section)
 		{
 			// Each Create call builds a new configuration from the section node that is passed in.
-			AddInConfiguration config = new AddInConfiguration(section);
-			return config;
+			return new AddInConfiguration(section);
 		}
 		#endregion
 

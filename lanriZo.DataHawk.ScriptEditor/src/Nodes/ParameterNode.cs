@@ -12,12 +12,12 @@ namespace lanriZo.DataHawk.ScriptEditor.Nodes
 	{
 		MenuItem _removeParam;
 
-		public ParameterNode(ScriptContext script, ParameterElement param, string text) : base(script, param, text)
+		public ParameterNode(ScriptContext context, ParameterElement param, string text) : base(context, param, text)
         {
 			Initialize();
         }
 
-		public ParameterNode(ScriptContext script, ParameterElement param) : base(script, param, param.Name)
+		public ParameterNode(ScriptContext context, ParameterElement param) : base(context, param, param.Name)
         {
 			Initialize();
         }

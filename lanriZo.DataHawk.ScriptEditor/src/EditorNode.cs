@@ -58,8 +58,7 @@ namespace lanriZo.DataHawk.ScriptEditor
             {
                 foreach (var action in Editor.EditorActions)
                 {
-                    var current = action;
-                    var item = ContextMenuStrip.Items.Add(action.Name, null, (sender, e) => current.DoAction());
+                    var item = ContextMenuStrip.Items.Add(action.Name, null, (sender, e) => action.DoAction());
                     item.Enabled = action.Enabled;
                 }
             }

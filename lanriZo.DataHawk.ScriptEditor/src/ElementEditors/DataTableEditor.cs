@@ -33,8 +33,7 @@ namespace lanriZo.DataHawk.ScriptEditor.ElementEditors
             var provider = Context.Host.DataViewProviders[_element.DataView];
             if (provider == null) return;
 
-            var element = provider.Instance.CreateElement();
-            _element.DataViewElement = element;
+            _element.DataViewElement = provider.Instance.CreateElement();
             UpdateBehavior();
         }
 

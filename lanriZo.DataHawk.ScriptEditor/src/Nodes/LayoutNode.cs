@@ -12,8 +12,8 @@ namespace lanriZo.DataHawk.ScriptEditor.Nodes
     {
         readonly MenuItem _addPanelMenuItem;
 
-        public LayoutNode(ScriptContext script)
-            : base(script, "Layout")
+        public LayoutNode(ScriptContext context)
+            : base(context, "Layout")
         {
 
             _addPanelMenuItem = AddContextMenuItem("Add Panel");
@@ -21,7 +21,7 @@ namespace lanriZo.DataHawk.ScriptEditor.Nodes
 
             // Child nodes are built once, in script order. Panels added later do not appear
             // without a new node.
-            foreach (LayoutPanelElement panelElement in script.Script.LayoutPanels)
+            foreach (LayoutPanelElement panelElement in context.Script.LayoutPanels)
             {
                 AddChildNode(new LayoutPanelNode(Context, panelElement));
             }

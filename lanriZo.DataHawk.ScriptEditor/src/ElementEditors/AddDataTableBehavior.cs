@@ -23,11 +23,11 @@ namespace lanriZo.DataHawk.ScriptEditor.ElementEditors
 
         protected override DataTableElement CreateElement()
         {
-            DataTableElement param = new DataTableElement(_host);
+            DataTableElement table = new DataTableElement(_host);
             // The default name follows the list size, so with three tables the new one is
             // "Table4". Names can repeat after a removal.
-            param.Name = string.Format("Table{0}", List.Count + 1);
-            return param;
+            table.Name = string.Format("Table{0}", List.Count + 1);
+            return table;
         }
 
     }

@@ -18,7 +18,7 @@ namespace lanriZo.DataHawk.ScriptEditor.EditorProviders
 			_element = element;
 		}
 
-		public API.Script.IScriptElementEditor[] GetEditors()
+		public IScriptElementEditor[] GetEditors()
 		{
 		    // The "as" cast yields null when the configuration is not a UserInputElement, and that
 		    // null reaches the editor unchanged.

@@ -13,9 +13,9 @@ namespace lanriZo.DataHawk.ScriptEditor.ElementEditors
         readonly ScriptContext _context;
         readonly DropDownInputElement _element;
 
-        public DropDownEditorsProvider(ScriptContext context, DropDownInputElement element, DropDownItemEditorBuilder _elementEditorBuilder)
+        public DropDownEditorsProvider(ScriptContext context, DropDownInputElement element, DropDownItemEditorBuilder elementEditorBuilder)
         {
-            ElementEditorBuilder = _elementEditorBuilder;
+            ElementEditorBuilder = elementEditorBuilder;
             _context = context;
             _element = element;
         }

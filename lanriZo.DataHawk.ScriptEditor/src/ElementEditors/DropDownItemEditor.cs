@@ -49,8 +49,8 @@ namespace lanriZo.DataHawk.ScriptEditor.ElementEditors
                     var titleProvider = new SingleItemTitleProvider(this);
                     titleProvider.UpdateText(Element.Configuration as DropDownSingleItemElement);
 
-                    var obj = new DropDownSingleItemProperties(Element.Configuration as DropDownSingleItemElement, titleProvider);
-                    SetProperties(obj);
+                    var properties = new DropDownSingleItemProperties(Element.Configuration as DropDownSingleItemElement, titleProvider);
+                    SetProperties(properties);
                     break;
                 case DropDownItemType.Query:
                     AddChildBehavior = null;

@@ -48,7 +48,7 @@ namespace lanriZo.DataHawk.ScriptEditor.ElementEditors
                     // InvalidCastException.
                     DropDownInputElement element = (DropDownInputElement)Element.Configuration;
 
-                    /* construct de sub-editors for the items */
+                    /* construct the sub-editors for the items */
                     DropDownItemEditorBuilder builder = new DropDownItemEditorBuilder(Context, element.Items);
 
                     // The add behavior and the editors provider share one builder, so items that
