@@ -64,10 +64,10 @@ namespace lanriZo.DataHawk.ScriptRunner
         /// </summary>
         private void SetControl(int index, Control control)
         {
-            Control c = _activePanel.Controls[index];
-            c.Controls.Clear();
+            Control slot = _activePanel.Controls[index];
+            slot.Controls.Clear();
             control.Dock = DockStyle.Fill;
-            c.Controls.Add(control);
+            slot.Controls.Add(control);
         }
 
         #region IControlLayout Members

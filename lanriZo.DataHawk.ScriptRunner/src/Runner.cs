@@ -44,9 +44,7 @@ namespace lanriZo.DataHawk.ScriptRunner
             try
             {
                 var query = _engine.GetAutoRunQuery();
-                // The object cast compares by reference, bypassing any == operator the query type
-                // defines.
-                if ((object)query != null)
+                if (query != null)
                 {
                     IQueryManager qm = _engine.GetQueryManager(query);
                     qm.Execute();
