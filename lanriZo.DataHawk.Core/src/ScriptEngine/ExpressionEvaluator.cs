@@ -44,7 +44,7 @@ namespace lanriZo.DataHawk.Core.ScriptEngine
 
             private string ReplaceParameter(Match m)
             {
-                var name = m.Value.Substring(2, m.Length - 3);
+                var name = m.Groups["name"].Value;
                 var parameter = _parameterResolver.Resolve(name);
                 if (parameter == null)
                     throw new InvalidOperationException(string.Format("Parameter '{0}' could not be resolved.", name));
